@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class LabelScriptHighestScore : MonoBehaviour {
+
+	public GameObject persistentPlayerDataManagerGameObject;
+
+	private PersistentPlayerDataManager persistentPlayerDataManager;
+	
+	// Use this for initialization
+	void OnEnable () {
+		this.persistentPlayerDataManager = persistentPlayerDataManagerGameObject.GetComponent<PersistentPlayerDataManager>();
+		
+
+		UILabel lbl = this.GetComponent<UILabel>();
+		lbl.text = this.persistentPlayerDataManager.GetHighestScore().ToString();
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class LabelScriptTotalMoonshines : MonoBehaviour {
+
+	public GameObject persistentPlayerDataManagerGameObject;
+
+	private PersistentPlayerDataManager persistentPlayerDataManager;
+	
+	// Use this for initialization
+	void OnEnable () {
+		this.persistentPlayerDataManager = persistentPlayerDataManagerGameObject.GetComponent<PersistentPlayerDataManager>();
+		
+		UILabel lbl = this.GetComponent<UILabel>();
+		lbl.text = this.persistentPlayerDataManager.GetTotalMoonShinesCaught().ToString();
+	}
+}

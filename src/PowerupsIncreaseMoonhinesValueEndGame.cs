@@ -1,0 +1,182 @@
+using UnityEngine;
+
+/// <summary>
+/// End-game copy of the moonshine value button; same levels 0 to 5, same prices and same scene
+/// states.
+/// </summary>
+public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
+
+	public GameObject gameControllerObject;
+	private GameController gameController;
+	
+	public GameObject persistentPlayerDataManagerGameObject;
+	private PersistentPlayerDataManager persistentPlayerDataManager;
+	
+	public GameObject LabelScriptMoonShineCashGameObject;
+	private LabelScriptMoonShineCash labelScriptMoonShineCash;
+	
+	public GameObject progressBar;
+	public Texture[] progressBarTextures;
+	public GameObject price;
+	public GameObject description;
+	public GameObject priceInformation;
+	
+	private UITexture progressBarUITexture;
+	private UILabel descriptionUILabel;
+	private UILabel priceInformationLabel;
+	
+	public GameObject objectivesManagerGameObject;
+	private ObjectivesManager objectivesManager;
+	
+	public GameObject coinSound;
+	
+	
+	// Use this for initialization
+	void OnEnable () {
+		
+		// References are fetched on every enable, so the inspector links must be set before the
+		// object is first enabled or these lookups fail.
+		objectivesManager = objectivesManagerGameObject.GetComponent<ObjectivesManager>();
+
+		gameController = gameControllerObject.GetComponent<GameController>();
+		
+		persistentPlayerDataManager = persistentPlayerDataManagerGameObject.GetComponent<PersistentPlayerDataManager>();
+		
+		labelScriptMoonShineCash = LabelScriptMoonShineCashGameObject.GetComponent<LabelScriptMoonShineCash>();
+		
+		progressBarUITexture = progressBar.GetComponent<UITexture>();
+		descriptionUILabel = description.GetComponent<UILabel>();
+		priceInformationLabel = priceInformation.GetComponent<UILabel>();
+		
+		// Refreshes from the saved level each time the panel is shown, so purchases made on the
+		// other shop page show up here.
+		UpdatePage();
+		
+	}
+	
+	void OnClick(){
+		
+		// Levels outside 0 to 4 fall through with no purchase; 5 is the maxed state.
+		switch(persistentPlayerDataManager.GetIncreaseMoonshinesDoubleValue()){
+		
+			case 0:
+				// Inclusive check: a balance equal to the cost is enough; prices go 200, 400, 800,
+				// 2000, 5000.
+				if(persistentPlayerDataManager.GetMoonShineCash() >= 200){
+					coinSound.audio.Play();
+					// Cash is deducted before the level is raised; the refreshes follow so they
+					// read the updated values.
+					persistentPlayerDataManager.AddMoonShineCash(-200);
+					persistentPlayerDataManager.SetIncreaseMoonshinesDoubleValue(1);
+					labelScriptMoonShineCash.UpdateMoonshineCash();
+					UpdatePage();
+				}else{
+					gameController.SetSceneState(19);
+				}
+			break;
+			case 1:
+				if(persistentPlayerDataManager.GetMoonShineCash() >= 400){
+					coinSound.audio.Play();
+					persistentPlayerDataManager.AddMoonShineCash(-400);
+					persistentPlayerDataManager.SetIncreaseMoonshinesDoubleValue(2);
+					labelScriptMoonShineCash.UpdateMoonshineCash();
+					UpdatePage();
+				}else{
+					gameController.SetSceneState(19);
+				}
+			break;
+			case 2:
+				if(persistentPlayerDataManager.GetMoonShineCash() >= 800){
+					coinSound.audio.Play();
+					persistentPlayerDataManager.AddMoonShineCash(-800);
+					persistentPlayerDataManager.SetIncreaseMoonshinesDoubleValue(3);
+					labelScriptMoonShineCash.UpdateMoonshineCash();
+					UpdatePage();
+				}else{
+					gameController.SetSceneState(19);
+				}
+			break;
+			case 3:
+				if(persistentPlayerDataManager.GetMoonShineCash() >= 2000){
+					coinSound.audio.Play();
+					persistentPlayerDataManager.AddMoonShineCash(-2000);
+					persistentPlayerDataManager.SetIncreaseMoonshinesDoubleValue(4);
+					labelScriptMoonShineCash.UpdateMoonshineCash();
+					UpdatePage();
+				}else{
+					gameController.SetSceneState(19);
+				}
+			break;
+			case 4:
+				if(persistentPlayerDataManager.GetMoonShineCash() >= 5000){
+					coinSound.audio.Play();
+					persistentPlayerDataManager.AddMoonShineCash(-5000);
+					persistentPlayerDataManager.SetIncreaseMoonshinesDoubleValue(5);
+					labelScriptMoonShineCash.UpdateMoonshineCash();
+					UpdatePage();
+				}else{
+					gameController.SetSceneState(19);
+				}
+			break;
+		}
+		
+		
+		// Evaluated after every click, even a failed one, so state 20 can override the state 19
+		// set above.
+		if(objectivesManager.IsUpgradeObjectiveAchieved()){
+			gameController.SetSceneState(20);
+		}
+		
+		
+		
+		
+		
+		
+		
+	}
+	
+
+	/// <summary>
+	/// The level doubles as the texture index 0 to 5, so progressBarTextures needs at least six
+	/// entries.
+	/// </summary>
+	private void UpdatePage(){
+		
+		switch(persistentPlayerDataManager.GetIncreaseMoonshinesDoubleValue()){
+		
+			case 0:
+				progressBarUITexture.mainTexture = progressBarTextures[0];
+			break;
+			case 1:
+				progressBarUITexture.mainTexture = progressBarTextures[1];
+				descriptionUILabel.text = "Triple Value moonshines \n after 3,000m.";
+				priceInformationLabel.text = "400";
+			break;
+			case 2:
+				progressBarUITexture.mainTexture = progressBarTextures[2];
+				descriptionUILabel.text = "Double Value moonshines \n after 1,000m.";
+				priceInformationLabel.text = "800";
+			break;
+			case 3:
+				progressBarUITexture.mainTexture = progressBarTextures[3];
+				descriptionUILabel.text = "Triple Value moonshines \n after 2,500m.";
+				priceInformationLabel.text = "2000";
+			break;
+			case 4:
+				progressBarUITexture.mainTexture = progressBarTextures[4];
+				descriptionUILabel.text = "Double and Triple Value \n moonshines after 1,000m.";
+				// The last purchasable step is priced 5000 here, matching the check for case 4 in
+				// OnClick.
+				priceInformationLabel.text = "5000";
+			break;
+			case 5:
+				// Hides the price once the top level is reached.
+				price.SetActive(false);
+				progressBarUITexture.mainTexture = progressBarTextures[5];
+				descriptionUILabel.text = "Double and Triple Value \n moonshines after 1,000m!";
+			break;
+				
+		}
+		
+	}
+}

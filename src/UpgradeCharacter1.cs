@@ -1,0 +1,119 @@
+using UnityEngine;
+
+/// <summary>
+/// Button script for character 1: selects it if already unlocked, otherwise buys it for 1000
+/// moonshine cash.
+/// </summary>
+public class UpgradeCharacter1 : MonoBehaviour
+{
+	public GameObject price;
+	
+	public GameObject character0InformationGameObject;
+	private UILabel character0Information;
+	public GameObject character1InformationGameObject;
+	private UILabel character1Information;
+	public GameObject character2InformationGameObject;
+	private UILabel character2Information;
+	public GameObject character3InformationGameObject;
+	private UILabel character3Information;
+	public UILabel character4Information;
+	
+	// Persistent player data manager
+	public GameObject persistentPlayerDataManagerGameObject;
+	private PersistentPlayerDataManager persistentPlayerDataManager;
+	
+	// Label script moonshine
+	public GameObject LabelScriptMoonShineCashGameObject;
+	private LabelScriptMoonShineCash labelScriptMoonShineCash;
+	
+	// Game controller
+	public GameObject gameControllerObject;
+	private GameController gameController;
+			
+	// Objectives manager
+	public GameObject objectivesManagerGameObject;
+	private ObjectivesManager objectivesManager;
+	
+	// Purchase coin sound
+	public GameObject coinSound;
+	
+	/// <summary>
+	/// Caches components on each enable, then shows the active state only if character 1 is the
+	/// stored default.
+	/// </summary>
+	public void OnEnable()
+	{
+		character0Information = character0InformationGameObject.GetComponent<UILabel>();
+		character1Information = character1InformationGameObject.GetComponent<UILabel>();
+		character2Information = character2InformationGameObject.GetComponent<UILabel>();
+		character3Information = character3InformationGameObject.GetComponent<UILabel>();
+		
+		gameController = gameControllerObject.GetComponent<GameController>();
+		persistentPlayerDataManager = persistentPlayerDataManagerGameObject.GetComponent<PersistentPlayerDataManager>();
+		labelScriptMoonShineCash = LabelScriptMoonShineCashGameObject.GetComponent<LabelScriptMoonShineCash>();
+		
+		objectivesManager = objectivesManagerGameObject.GetComponent<ObjectivesManager>();
+		
+		if(persistentPlayerDataManager.GetDefaultCharacter() == 1)
+		{
+			ActiveCurrently();
+		}
+	}
+	
+	// If the purchase is made, change state to show girl is now
+	// the default character to use and is currently the active character
+	// If it is not made, change state to the purchase state
+	public void OnClick()
+	{
+		// Clicking the character that is already the default does nothing except the objective
+		// check below.
+		if(persistentPlayerDataManager.GetDefaultCharacter() != 1)
+		{
+			if(persistentPlayerDataManager.GetIsGirlActive())
+			{
+				persistentPlayerDataManager.SetDefaultCharacter(1);
+				ActiveCurrently();
+			}
+			else
+			{
+				// Exactly 1000 is enough, leaving a balance of 0.
+				if(persistentPlayerDataManager.GetMoonShineCash() >= 1000)
+				{
+					// Cash is deducted before the label refresh so the label shows the new
+					// balance, e.g. 1500 becomes 500.
+					persistentPlayerDataManager.AddMoonShineCash(-1000);
+					labelScriptMoonShineCash.UpdateMoonshineCash();
+					coinSound.audio.Play();
+					persistentPlayerDataManager.SetIsGirlActive();
+					persistentPlayerDataManager.SetDefaultCharacter(1);
+					ActiveCurrently();
+				}
+				else
+				{
+					// Not enough cash: scene state 18 opens the purchase screen from this menu.
+					gameController.SetSceneState(18);
+				}
+			}
+		}
+		
+		// Runs after every click, including failed purchases and clicks on the current default.
+		if(objectivesManager.IsUpgradeObjectiveAchieved())
+		{
+			gameController.SetSceneState(20);
+		}
+	}
+	
+	/// <summary>
+	/// Hides the price because the character is now owned; the price stays hidden for later enables
+	/// as well.
+	/// </summary>
+	private void ActiveCurrently()
+	{
+		price.SetActive(false);
+		character0Information.text = "Inactive";
+		character1Information.text = "Currently Active";
+		character2Information.text = "Inactive";
+		character3Information.text = "Inactive";
+		character4Information.text = "Inactive";
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class onClickAchievedObjectiveButton : MonoBehaviour 
+{
+	private GameController gameController;
+	
+	private List<GameEventReceiver> listeners = new List<GameEventReceiver>();
+	
+	void OnClick()
+	{
+		// Sends a separate event to each listener. With an empty list, the click is ignored.
+		foreach( GameEventReceiver listener in listeners )
+		{
+			listener.addEvent( new GameEvent( GameEventType.ObjectivesNextButtonClicked ) );
+		}
+	}
+	
+	public void addListener( GameEventReceiver listener )
+	{
+		listeners.Add( listener );
+	}
+	
+	//end class
+}
