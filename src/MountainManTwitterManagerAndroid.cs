@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Facebook;
-using Facebook.MiniJSON;
 
 
 public class MountainManTwitterManagerAndroid : IMountainManTwitterManager

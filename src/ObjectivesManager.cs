@@ -62,10 +62,9 @@ public class ObjectivesManager : MonoBehaviour, GameEventReceiver {
 	// Update is called once per frame
 	void Update () {		
 
-		// The checks run only in the GameOver or PlayingFinished states, yet they read events
-		// gathered in that same frame only, since the list is cleared every frame. Events raised
-		// during normal play never reach these checks.
-		if(gameController.sceneState == (int)GameController.SceneState.GameOver || gameController.sceneState == (int)GameController.SceneState.PlayingFinished){
+		// The checks read events gathered in this frame only, since the list is cleared every
+		// frame, so they run while the run's pickups and mistakes arrive.
+		if(gameController.sceneState == (int)GameStateDouble.Estado_Corriendo || gameController.sceneState == (int)GameStateDouble.Estado_Corriendo_After_Pause){
 			// checkObjective5 and checkObjective17 both set moonshineTaken, and checkObjective16
 			// and checkObjective19 both set mistakeMade. Either method of a pair is enough to
 			// latch the flag, so changing this order does not change the result.

@@ -2,7 +2,6 @@
  * A MonoBehaviour whose per-frame Update callback runs no code.
  */
 using UnityEngine;
-using Extensions;
 
 public class SpecialObjectHaloScript : MonoBehaviour
 {

@@ -118,20 +118,18 @@ public class ObjectivesEndGamePanelScript : MonoBehaviour, GameEventReceiver {
                 }
                 addAnimations.Clear();
 
-                // Return to the screen the run came from. Every end-of-run state leads back to the
-                // mission screen, and any state not listed leaves the scene unchanged.
-                switch ((GameState)gameController.backSceneState) {
-                    case GameState.Finished:
-                    case GameState.AfterDeathMedal:
-                    case GameState.AfterDeathMission:
-                    case GameState.AfterDeathRandom:
-                        gameController.SetSceneState((int)GameState.BeforeMission);
+                // Return to the screen the objectives came from: a finished run (through the ad)
+                // goes on to the end-of-run screen, an upgrade screen back to itself.
+                switch ((GameStateDouble)gameController.backSceneState) {
+                    case GameStateDouble.Estado_Show_Add_From_Main_Menu:
+                    case GameStateDouble.Estado_Back_To_Main_Menu:
+                        gameController.SetSceneState((int)GameStateDouble.Estado_FinCorrida);
                         break;
-                    case GameState.Play:
-                        gameController.SetSceneState((int)GameState.Play);
+                    case GameStateDouble.Estado_Upgrades:
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Upgrades);
                         break;
-                    case GameState.Conclusion:
-                        gameController.SetSceneState((int)GameState.Conclusion);
+                    case GameStateDouble.Estado_Comprar_Upgrades:
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Comprar_Upgrades);
                         break;
                 }
             }

@@ -1,0 +1,9 @@
+/*
+ * Where the Twitter manager's session stands.
+ */
+public enum TwitterState
+{
+	LoggedOut,
+	LoggingIn,
+	LoggedIn
+}
