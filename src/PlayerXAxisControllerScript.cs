@@ -7,6 +7,20 @@ public class PlayerXAxisControllerScript : MonoBehaviour {
 
 	public bool lateralMovementActive;
 
+	// A tilt of half a g reaches the outer lanes, at x = -2 and 2.
+	private const float TILT_TO_X = 4f;
+	private const float MAX_X = 2f;
+
+	void Update() {
+		if(lateralMovementActive) {
+			float targetX = Mathf.Clamp(Input.acceleration.x * TILT_TO_X, -MAX_X, MAX_X);
+			Vector3 position = transform.localPosition;
+			transform.localPosition = new Vector3(Mathf.Lerp(position.x, targetX, 10f * Time.deltaTime), position.y, position.z);
+		}
+	}
+
 	public void ResetXAxisController() {
+		lateralMovementActive = false;
+		transform.localPosition = new Vector3(0, transform.localPosition.y, transform.localPosition.z);
 	}
 }
