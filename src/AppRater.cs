@@ -15,6 +15,11 @@ public class AppRater: MonoBehaviour
 		appRaterConfiguration.load();
 	}
 	
+	void Start()
+	{
+		askForReview( 3, 24.0f, "Enjoying the game?", "If you like it, please take a moment to rate it. Thanks for your support!", "https://play.google.com/store/apps/details?id=com.example.game" );
+	}
+	
 	/// <summary>
 	/// Counts one launch per call, so call this once per app launch. The prompt shows only when
 	/// every gate passes.

@@ -42,11 +42,13 @@ public class AppRaterPopupController: MonoBehaviour, GameEventReceiver
 	public void setTitle( string title )
 	{
 		this.title = title;
+		titleLabel.text = title;
 	}
 	
 	public void setMessage( string message )
 	{
 		this.message = message;
+		messageLabel.text = message;
 	}
 	
 	public void setAppBundleID( string appBundleID )
@@ -56,7 +58,7 @@ public class AppRaterPopupController: MonoBehaviour, GameEventReceiver
 	
 	void Update()
 	{
-		// No thanks and remind later take no action here; their events are just discarded.
+		// No thanks and remind later only hide the popup.
 		foreach( GameEvent gameEvent in events )
 		{
 			if( gameEvent.getType() == GameEventType.RateItButtonPressed )
@@ -66,9 +68,11 @@ public class AppRaterPopupController: MonoBehaviour, GameEventReceiver
 			}
 			else if( gameEvent.getType() == GameEventType.RateItNoThanksButtonPressed )
 			{
+				gameObject.SetActive( false );
 			}
 			else if( gameEvent.getType() == GameEventType.RateItRemindMeLaterButtonPressed )
 			{
+				gameObject.SetActive( false );
 			}
 			//end if
 		}

@@ -70,8 +70,8 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					// Short on cash leads to scene state 19 with no charge.
-					gameController.SetSceneState(19);
+					// Short on cash leads to scene state 18 with no charge.
+					gameController.SetSceneState(18);
 				}
 			break;
 			case 1:
@@ -82,7 +82,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState(18);
 				}
 			break;
 			case 2:
@@ -93,7 +93,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState(18);
 				}
 			break;
 			case 3:
@@ -104,7 +104,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState(18);
 				}
 			break;
 			case 4:
@@ -115,13 +115,13 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState(18);
 				}
 			break;
 		}
 		
 		
-		// Checked after every click, purchase or not, so state 20 can override the state 19 set
+		// Checked after every click, purchase or not, so state 20 can override the state 18 set
 		// above.
 		if(objectivesManager.IsUpgradeObjectiveAchieved()){
 			gameController.SetSceneState(20);
