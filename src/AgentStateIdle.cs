@@ -25,7 +25,7 @@ public class AgentStateIdle : State {
 	}
 	
 	public override bool update() {
-		foreach(GameEvent gameEvent in agentController.events) {
+		foreach(GameEvent gameEvent in agentController.events.ToArray()) {
 			onEvent(gameEvent);
 		}
 		// Clearing after the loop stops an event from being handled twice on later frames.
