@@ -49,7 +49,7 @@ public class PlayerController : MonoBehaviour {
 	// Coins that went into the jar this run; each full hundred gives a mega moonshine.
 	private int jarMoonshines;
 
-	void Awake() {
+	void Start() {
 		gameController = GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent<GameController>();
 		persistentPlayerDataManager = GameObject.FindGameObjectWithTag(Tags.persistentPlayerDataManager).GetComponent<PersistentPlayerDataManager>();
 		objectivesManager = gameController.objectivesManagerGameObject.GetComponent<ObjectivesManager>();

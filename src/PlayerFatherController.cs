@@ -27,7 +27,7 @@ public class PlayerFatherController : MonoBehaviour {
 	private bool hasTargetPosition;
 	private Vector3 targetPosition;
 
-	void Awake() {
+	void Start() {
 		gameController = GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent<GameController>();
 		segmentDetector = GameObject.FindGameObjectWithTag(Tags.segmentDetector).GetComponent<SegmentDetectorScript>();
 		playerController = GameObject.FindGameObjectWithTag(Tags.playerController).GetComponent<PlayerController>();
