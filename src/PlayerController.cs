@@ -322,6 +322,8 @@ public class PlayerController : MonoBehaviour {
 
 	private void Die(string obstacle) {
 		isDead = true;
+		// Ended quietly, so the timer running out after death doesn't call the agent back.
+		mistakeMode = false;
 		isCinematicTime = true;
 		playerXAxisController.lateralMovementActive = false;
 		// Frozen rather than stopped, so a continue runs on at the same speed.
@@ -347,7 +349,6 @@ public class PlayerController : MonoBehaviour {
 			persistentPlayerDataManager.SetExtraLife(persistentPlayerDataManager.GetExtraLife() - 1);
 			objectivesManager.resurrectCounter++;
 			isDead = false;
-			mistakeMode = false;
 			shieldMode = true;
 			sendEvent(GameEventType.PlayerExitMistakeMode);
 			playerAnimations.Idle();
