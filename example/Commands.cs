@@ -1,0 +1,227 @@
+// Stands in for the engine's frame loop and the player's hands: runs typed commands against the
+// scene and prints what the screen shows. Program.cs and the tests both drive the game through it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public class Commands
+{
+	public const int FramesPerSecond = 60;
+	const float Frame = 1f / FramesPerSecond;
+
+	public GameScene scene;
+	public bool quit;
+	// Lines the game printed while the last command ran (Debug.Log, plug-in calls, OpenURL).
+	public readonly List<string> output = new List<string>();
+
+	// dataPath: the folder that stands in for Application.persistentDataPath (null keeps
+	// GAME_DATA_PATH or the engine's default).
+	public Commands(string dataPath = null)
+	{
+		if (dataPath != null)
+			Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
+		// Config keeps the save paths it built on first use; a scene for another folder needs them again.
+		typeof(Config).TypeInitializer.Invoke(null, null);
+		Engine.Reset();
+		UnityEngine.Random.InitState(1);
+		Capture(() => {
+			scene = new GameScene();
+			Engine.LoadScene();
+			scene.Activate();
+			// The character and the default track come a little after start (GameController.Awake).
+			Wait(0.1f);
+		});
+	}
+
+	public bool Finished { get { return quit || Engine.quitRequested; } }
+
+	// Runs one command line and gives back the screen after it, or a short message.
+	public string Run(string line)
+	{
+		string[] words = line.Trim().Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return Screen();
+		string command = words[0].ToLowerInvariant();
+		string argument = words.Length > 1 ? words[1].Trim() : "";
+		string message = null;
+		try
+		{
+			Capture(() => message = Do(command, argument));
+		}
+		catch (Exception e)
+		{
+			return "error: " + e.GetType().Name + ": " + e.Message;
+		}
+		return message ?? Screen();
+	}
+
+	string Do(string command, string argument)
+	{
+		float number;
+		switch (command)
+		{
+		case "show":
+			return null;
+		case "quit":
+			quit = true;
+			return "bye";
+		case "click":
+			return Click(argument);
+		case "swipe":
+			Vector2 direction;
+			switch (argument.ToLowerInvariant())
+			{
+			case "up": direction = new Vector2(0, 100); break;
+			case "down": direction = new Vector2(0, -100); break;
+			case "left": direction = new Vector2(-100, 0); break;
+			case "right": direction = new Vector2(100, 0); break;
+			default: return "swipe up, down, left or right";
+			}
+			// TouchInput reads Began, then Moved past 35 pixels, then Ended.
+			Finger(TouchPhase.Began, Vector2.zero);
+			Finger(TouchPhase.Moved, direction);
+			Finger(TouchPhase.Ended, direction);
+			Input.SetTouches();
+			Wait(Frame);
+			return null;
+		case "tap":
+			// Ended within 15 pixels of Began is a tap.
+			Finger(TouchPhase.Began, Vector2.zero);
+			Finger(TouchPhase.Ended, Vector2.zero);
+			Input.SetTouches();
+			Wait(Frame);
+			return null;
+		case "tilt":
+			if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number) || Math.Abs(number) > 1)
+				return "tilt takes a number from -1 to 1";
+			Input.acceleration = new Vector3(number, 0, 0);
+			Wait(Frame);
+			return null;
+		case "key":
+			if (argument.ToLowerInvariant() != "escape")
+				return "key escape is the only key";
+			Input.PressKey(KeyCode.Escape);
+			Wait(Frame);
+			return null;
+		case "wait":
+			if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number) || number < 0 || number > 3600)
+				return "wait takes seconds from 0 to 3600";
+			Wait(number);
+			return null;
+		default:
+			return "unknown command: " + command + " (click NAME, swipe up|down|left|right, tap, tilt X, key escape, wait SECONDS, show, quit)";
+		}
+	}
+
+	// NGUI sends OnClick to the widget under the finger: here, the active object of that name
+	// that has an OnClick.
+	string Click(string name)
+	{
+		GameObject button = Shown().FirstOrDefault(o => o.name == name && Clickable(o));
+		if (button == null)
+			return "no button " + name + " on the screen";
+		button.SendMessage("OnClick");
+		Wait(Frame);
+		return null;
+	}
+
+	// One frame with the finger at the centre of the screen, moved by so much.
+	void Finger(TouchPhase phase, Vector2 moved)
+	{
+		Input.SetTouches(new Touch { position = new Vector2(400, 240) + moved, phase = phase });
+		Engine.Step(Frame);
+	}
+
+	public void Wait(float seconds)
+	{
+		int frames = (int)Math.Round(seconds * FramesPerSecond);
+		for (int i = 0; i < frames && !Finished; i++)
+			Engine.Step(Frame);
+	}
+
+	// What the screen shows: the open menus and panels, the buttons on them, the texts of the
+	// labels, slider levels and pictures, then the runner, the music and any address opened.
+	public string Screen()
+	{
+		List<GameObject> shown = Shown().ToList();
+		var lines = new List<string>();
+		lines.Add("screens: " + List(scene.screens.Where(s => s.activeInHierarchy).Select(Name)));
+		lines.Add("buttons: " + List(shown.Where(Clickable).Select(Name)));
+		var texts = new List<string>();
+		foreach (GameObject o in shown)
+		{
+			UILabel label = o.GetComponent<UILabel>();
+			if (label != null && !string.IsNullOrWhiteSpace(label.text))
+				texts.Add(Name(o) + ": " + string.Join(" ", label.text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)));
+			UISlider slider = o.GetComponent<UISlider>();
+			if (slider != null)
+				texts.Add(Name(o) + ": " + Level(slider.sliderValue));
+		}
+		if (texts.Count > 0)
+			lines.Add("labels: " + string.Join(" | ", texts));
+		var pictures = shown.Select(o => o.GetComponent<UITexture>()).Where(t => t != null && t.mainTexture != null)
+			.Select(t => Name(t.gameObject) + ": " + t.mainTexture.name).ToList();
+		if (pictures.Count > 0)
+			lines.Add("pictures: " + string.Join(" | ", pictures));
+
+		Animations runner = scene.playerController.GetComponentInChildren<Animations>();
+		AudioSource music = scene.musics.FirstOrDefault(m => m.isPlaying);
+		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
+			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
+			+ ", sounds at " + Level(scene.buttonSound.volume));
+		lines.AddRange(output.Where(l => l.StartsWith("OpenURL ")));
+		return string.Join(Environment.NewLine, lines);
+	}
+
+	static IEnumerable<GameObject> Shown()
+	{
+		return Engine.SceneObjects.Where(o => o.activeInHierarchy);
+	}
+
+	static bool Clickable(GameObject o)
+	{
+		foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>())
+			for (Type type = script.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+				if (type.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null)
+					return true;
+		return false;
+	}
+
+	static string Name(GameObject o)
+	{
+		return o.name.Replace("(Clone)", "");
+	}
+
+	static string List(IEnumerable<string> names)
+	{
+		string list = string.Join(", ", names);
+		return list.Length > 0 ? list : "-";
+	}
+
+	static string Level(float value)
+	{
+		return value.ToString("0.##", CultureInfo.InvariantCulture);
+	}
+
+	// Keeps what the game prints for this command in output, off the console.
+	void Capture(Action action)
+	{
+		output.Clear();
+		TextWriter console = Console.Out;
+		var writer = new StringWriter();
+		Console.SetOut(writer);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(console);
+			output.AddRange(writer.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries));
+		}
+	}
+}
