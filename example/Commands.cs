@@ -12,11 +12,16 @@ public class Commands
 {
 	public const int FramesPerSecond = 60;
 	const float Frame = 1f / FramesPerSecond;
+	// A press lasts this long, so what the game does a moment after it (GameController brings the
+	// character in 0.02 s after the main menu opens) is on screen.
+	const float Press = 0.1f;
 
 	public GameScene scene;
 	public bool quit;
-	// Lines the game printed while the last command ran (Debug.Log, plug-in calls, OpenURL).
+	// Lines the game printed while the last command ran (Debug.Log, plug-in calls, OpenURL), and
+	// the engine's reports of scripts' exceptions.
 	public readonly List<string> output = new List<string>();
+	public readonly List<string> errors = new List<string>();
 
 	// dataPath: the folder that stands in for Application.persistentDataPath (null keeps
 	// GAME_DATA_PATH or the engine's default).
@@ -24,8 +29,9 @@ public class Commands
 	{
 		if (dataPath != null)
 			Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
-		// Config keeps the save paths it built on first use; a scene for another folder needs them again.
-		typeof(Config).TypeInitializer.Invoke(null, null);
+		// Config builds its save paths once, on first use; a scene for another folder needs them again.
+		Config.CONFIG_FILE = Application.persistentDataPath + "/playerInfo.dat";
+		Config.APP_RATER_CONFIG_FILE = Application.persistentDataPath + "/appRaterConfig.dat";
 		Engine.Reset();
 		UnityEngine.Random.InitState(1);
 		Capture(() => {
@@ -86,14 +92,14 @@ public class Commands
 			Finger(TouchPhase.Moved, direction);
 			Finger(TouchPhase.Ended, direction);
 			Input.SetTouches();
-			Wait(Frame);
+			Wait(Press);
 			return null;
 		case "tap":
 			// Ended within 15 pixels of Began is a tap.
 			Finger(TouchPhase.Began, Vector2.zero);
 			Finger(TouchPhase.Ended, Vector2.zero);
 			Input.SetTouches();
-			Wait(Frame);
+			Wait(Press);
 			return null;
 		case "tilt":
 			if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number) || Math.Abs(number) > 1)
@@ -105,7 +111,7 @@ public class Commands
 			if (argument.ToLowerInvariant() != "escape")
 				return "key escape is the only key";
 			Input.PressKey(KeyCode.Escape);
-			Wait(Frame);
+			Wait(Press);
 			return null;
 		case "wait":
 			if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number) || number < 0 || number > 3600)
@@ -125,7 +131,7 @@ public class Commands
 		if (button == null)
 			return "no button " + name + " on the screen";
 		button.SendMessage("OnClick");
-		Wait(Frame);
+		Wait(Press);
 		return null;
 	}
 
@@ -174,6 +180,7 @@ public class Commands
 			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
 			+ ", sounds at " + Level(scene.buttonSound.volume));
 		lines.AddRange(output.Where(l => l.StartsWith("OpenURL ")));
+		lines.AddRange(errors.GroupBy(l => l).Select(g => g.Key + (g.Count() > 1 ? " (" + g.Count() + " times)" : "")));
 		return string.Join(Environment.NewLine, lines);
 	}
 
@@ -207,13 +214,16 @@ public class Commands
 		return value.ToString("0.##", CultureInfo.InvariantCulture);
 	}
 
-	// Keeps what the game prints for this command in output, off the console.
+	// Keeps what the game prints for this command in output and errors, off the console.
 	void Capture(Action action)
 	{
 		output.Clear();
-		TextWriter console = Console.Out;
+		errors.Clear();
+		TextWriter console = Console.Out, errorConsole = Console.Error;
 		var writer = new StringWriter();
+		var errorWriter = new StringWriter();
 		Console.SetOut(writer);
+		Console.SetError(errorWriter);
 		try
 		{
 			action();
@@ -221,7 +231,14 @@ public class Commands
 		finally
 		{
 			Console.SetOut(console);
-			output.AddRange(writer.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries));
+			Console.SetError(errorConsole);
+			output.AddRange(Lines(writer));
+			errors.AddRange(Lines(errorWriter));
 		}
+	}
+
+	static string[] Lines(StringWriter writer)
+	{
+		return writer.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
 	}
 }

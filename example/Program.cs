@@ -1,5 +1,5 @@
 // The start: builds the scene, then reads one command a line from standard input and prints the
-// screen after each, until quit, the end of the input, or the game quits (Escape on the main menu).
+// screen after each, until quit, the end of the input, or the game quits (Application.Quit).
 using System;
 
 class Program

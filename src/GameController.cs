@@ -323,6 +323,9 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			//Menus
 			HideAllMenus();
 			mainMenu.SetActive(true);
+			
+			// A run left through the go-to-menu confirmation leaves its tutorial on screen.
+			tutorialGameObject.SetActive(false);
 						
 			scoreValue = 0;				
 			multiplier = persistentPlayerDataManager.GetMultiplier ();
