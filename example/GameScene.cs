@@ -81,6 +81,7 @@ public class GameScene
 			SpecialObject("SpeedBoostItem", "SpeedBoost") };
 
 		jarExplosion = Prefab("JarExplosion");
+		Engine.MakePrefab(jarExplosion);
 		throwJar = Prefab("ThrowJar");
 		throwJar.AddComponent<ThrowJarFatherScript>().lifeTime = 2;
 		GameObject jar = Make("Jar", throwJar);
@@ -189,7 +190,6 @@ public class GameScene
 		GameObject agentBody = Make("AgentBody", agent);
 		agentBody.tag = Tags.agentBody;
 		agentBody.AddComponent<Renderer>();
-		Box(agentBody, new Vector3(0, 1, 0), new Vector3(1, 2, 1));
 
 		controller.playerFatherObject = playerFather;
 		controller.agentGameObject = agent;
