@@ -82,8 +82,9 @@ namespace UnityEngine
 				}
 			}
 			var left = new List<(Collider a, Collider b)>();
+			// As in Unity 4, a collider that goes inactive, disabled or destroyed leaves no exit.
 			foreach (var kv in contacts)
-				if (!touching.ContainsKey(kv.Key)) left.Add(kv.Value);
+				if (!touching.ContainsKey(kv.Key) && Live(kv.Value.a) && Live(kv.Value.b)) left.Add(kv.Value);
 			contacts = touching;
 			foreach (var (a, b) in left)
 			{
@@ -96,6 +97,8 @@ namespace UnityEngine
 				TriggerMessage(b, a, "OnTriggerEnter");
 			}
 		}
+
+		static bool Live(Collider c) => !c.destroyed && c.enabled && c.go.activeInHierarchy;
 
 		static void TriggerMessage(Collider to, Collider other, string message)
 		{
