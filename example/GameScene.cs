@@ -137,7 +137,7 @@ public class GameScene
 		playerXAxisController.AddComponent<PlayerXAxisControllerScript>();
 		playerController = Make("PlayerController", playerXAxisController);
 		playerController.tag = Tags.playerController;
-		playerController.AddComponent<PlayerController>();
+		PlayerController runner = playerController.AddComponent<PlayerController>();
 		playerController.AddComponent<Animation>();
 		Box(playerController, new Vector3(0, 1, 0), new Vector3(1, 2, 1));
 		GameObject followToNode = Make("FollowToNode", playerController);
@@ -147,6 +147,11 @@ public class GameScene
 		magnetBox.tag = "MagnetBox";
 		magnetBox.AddComponent<MagnetBoxScript>();
 		Box(magnetBox, Vector3.zero, new Vector3(20, 6, 20));
+		runner.magnetSphere = magnetBox;
+		runner.throwJar = throwJar;
+		runner.shieldMaterial = new Material { name = "shield" };
+		runner.flyingMoonshinesObjectPoolerGameObject = Make("FlyingMoonshinesObjectPooler");
+		runner.flyingMoonshinesObjectPoolerGameObject.AddComponent<MoonShinesObjectPooler>().pooledObject = flyingMoonshine;
 		GameObject dust = Make("Dust", playerController);
 		segmentDetector = Make("SegmentDetector", playerController);
 		segmentDetector.tag = Tags.segmentDetector;
@@ -252,7 +257,8 @@ public class GameScene
 	// T intersections turn at the centre and end in a wall. The "paths" hold the lanes (the same
 	// names on every segment, so a coin chain keeps its lane) and each lane its coin placeholders.
 	// Obstacles carry the tag "4", which DestroyByBoundary leaves alone: low ones are jumped over,
-	// high ones slid under, the bar at mid height either way; a block stands in one lane.
+	// high ones slid under, the bar at mid height either way; a block stands in one lane, a hole on a
+	// damaged side. PlayerController tells them apart by name.
 	GameObject Segment(string level, MapSegmentType type)
 	{
 		string kind = SegmentKind(type);
@@ -272,7 +278,7 @@ public class GameScene
 		case MapSegmentType.SegmentJumpOnly: Low(segment, 0); break;
 		case MapSegmentType.SegmentSlideOnly: High(segment, 0); break;
 		case MapSegmentType.SegmentSlideOrJump:
-			Obstacle("Bar", segment, new Vector3(0, 1.2f, 0), new Vector3(9, 0.4f, 0.5f));
+			Obstacle("Obstacle Jump Or Slide", segment, new Vector3(0, 1.2f, 0), new Vector3(9, 0.4f, 0.5f));
 			break;
 		case MapSegmentType.SegmentDoubleJump: Low(segment, -8); Low(segment, 8); break;
 		case MapSegmentType.SegmentDoubleSlide: High(segment, -8); High(segment, 8); break;
@@ -282,11 +288,13 @@ public class GameScene
 		case MapSegmentType.SegmentLeftObstacle: noLane = Block(segment, "left"); break;
 		case MapSegmentType.SegmentRightObstacle: noLane = Block(segment, "right"); break;
 		}
-		// A damaged side has no track to carry coins.
+		// A damaged side has no track to carry coins, and a hole to fall in.
 		if (kind.StartsWith("left side damaged"))
 			noLane = "left";
 		else if (kind.StartsWith("right side damaged"))
 			noLane = "right";
+		if (kind.Contains("damaged"))
+			Obstacle("Hole", segment, new Vector3(lanes[noLane], 0, 0), new Vector3(3, 1, 40));
 
 		GameObject paths = Make("paths", segment);
 		foreach (string lane in lanes.Keys)
@@ -321,12 +329,12 @@ public class GameScene
 
 	void Low(GameObject segment, float z)
 	{
-		Obstacle("JumpObstacle", segment, new Vector3(0, 0.5f, z), new Vector3(9, 1, 0.5f));
+		Obstacle("Obstacle Jump", segment, new Vector3(0, 0.5f, z), new Vector3(9, 1, 0.5f));
 	}
 
 	void High(GameObject segment, float z)
 	{
-		Obstacle("SlideObstacle", segment, new Vector3(0, 2.6f, z), new Vector3(9, 2.8f, 0.5f));
+		Obstacle("Obstacle Slide", segment, new Vector3(0, 2.6f, z), new Vector3(9, 2.8f, 0.5f));
 	}
 
 	string Block(GameObject segment, string lane)

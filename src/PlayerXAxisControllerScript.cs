@@ -7,9 +7,9 @@ public class PlayerXAxisControllerScript : MonoBehaviour {
 
 	public bool lateralMovementActive;
 
-	// A tilt of half a g reaches the outer lanes, at x = -2 and 2.
-	private const float TILT_TO_X = 4f;
-	private const float MAX_X = 2f;
+	// A tilt of half a g reaches the outer lanes.
+	private const float TILT_TO_X = 6f;
+	private const float MAX_X = 3f;
 
 	void Update() {
 		if(lateralMovementActive) {
