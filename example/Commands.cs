@@ -174,6 +174,17 @@ public class Commands
 		if (pictures.Count > 0)
 			lines.Add("pictures: " + string.Join(" | ", pictures));
 
+		// Where the runner is, so a player can time swipes, and how close the agent is.
+		GameObject segment = scene.segmentDetector.GetComponent<SegmentDetectorScript>().ReturnCloserSegmentGameObject();
+		Transform father = scene.playerFather.transform;
+		if (segment != null && scene.agent.activeInHierarchy)
+		{
+			Transform lateral = scene.playerXAxisController.transform;
+			lines.Add("track: " + Name(segment) + ", centre " + Mathf.RoundToInt(Vector3.Dot(segment.transform.position - father.position, father.forward))
+				+ " m ahead, x " + lateral.localPosition.x.ToString("0.0", CultureInfo.InvariantCulture) + "; agent "
+				+ Mathf.RoundToInt(Vector3.Distance(scene.agent.transform.position, lateral.position + Vector3.up * scene.agent.transform.position.y)) + " m behind");
+		}
+
 		Animations runner = scene.playerController.GetComponentInChildren<Animations>();
 		AudioSource music = scene.musics.FirstOrDefault(m => m.isPlaying);
 		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
