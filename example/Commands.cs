@@ -77,6 +77,8 @@ public class Commands
 			return "bye";
 		case "click":
 			return Click(argument);
+		case "slide":
+			return Slide(argument);
 		case "swipe":
 			Vector2 direction;
 			switch (argument.ToLowerInvariant())
@@ -119,7 +121,7 @@ public class Commands
 			Wait(number);
 			return null;
 		default:
-			return "unknown command: " + command + " (click NAME, swipe up|down|left|right, tap, tilt X, key escape, wait SECONDS, show, quit)";
+			return "unknown command: " + command + " (click NAME, slide NAME LEVEL, swipe up|down|left|right, tap, tilt X, key escape, wait SECONDS, show, quit)";
 		}
 	}
 
@@ -131,6 +133,21 @@ public class Commands
 		if (button == null)
 			return "no button " + name + " on the screen";
 		button.SendMessage("OnClick");
+		Wait(Press);
+		return null;
+	}
+
+	// A drag on the slider of that name leaves it at the level (0 to 1); NGUI then calls its handlers.
+	string Slide(string argument)
+	{
+		string[] words = argument.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		float level;
+		if (words.Length != 2 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out level) || level < 0 || level > 1)
+			return "slide takes a slider's name and a level from 0 to 1";
+		UISlider slider = Shown().Where(o => o.name == words[0]).Select(o => o.GetComponent<UISlider>()).FirstOrDefault(s => s != null);
+		if (slider == null)
+			return "no slider " + words[0] + " on the screen";
+		slider.sliderValue = level;
 		Wait(Press);
 		return null;
 	}
