@@ -363,6 +363,13 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			// Running starts 2 s after the cinematic begins and the voice line plays at 1 s. Both
 			// are timed to the "Cinematic" animation.
 			Invoke("EnterRunningMode",2.0f);							
+			// A character chosen on the end-of-run upgrade screen replaces the last run's one.
+			if(defCharacter != persistentPlayerDataManager.GetDefaultCharacter())
+			{
+				player.transform.parent = GameObject.FindGameObjectWithTag(Tags.charactersHome).transform;
+				player.SetActive(false);
+				ReloadCharacterWithDelayMainScreen();
+			}
 			// This needs playerAnimations, which is only set once the delayed character load has
 			// run.
 			playerAnimations.Cinematic();												
