@@ -788,7 +788,9 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 			countDown.SetActive(true);
 			Invoke("HideCountDown",4.0f);
-			// Shield mode is cleared when this resume fires, 3 s later.
+			// Shield mode is cleared when this resume fires, 3 s later. The resume starts the
+			// timers again, so they stop here as in a pause.
+			CancelInvoke("UpdateTimers");
 			Invoke("ResumeFromExtraLife",3);		
 			
 			//Disable extra life button
