@@ -191,14 +191,15 @@ public class Commands
 		if (pictures.Count > 0)
 			lines.Add("pictures: " + string.Join(" | ", pictures));
 
-		// Where the runner is, so a player can time swipes, and how close the agent is.
+		// How far the centre of the runner's segment is (where it turns), its sideways place and the
+		// agent's distance, so a player can time swipes.
 		GameObject segment = scene.segmentDetector.GetComponent<SegmentDetectorScript>().ReturnCloserSegmentGameObject();
-		Transform father = scene.playerFather.transform;
 		if (segment != null && scene.agent.activeInHierarchy)
 		{
+			Transform father = scene.playerFather.transform;
 			Transform lateral = scene.playerXAxisController.transform;
-			lines.Add("track: " + Name(segment) + ", centre " + Mathf.RoundToInt(Vector3.Dot(segment.transform.position - father.position, father.forward))
-				+ " m ahead, x " + lateral.localPosition.x.ToString("0.0", CultureInfo.InvariantCulture) + "; agent "
+			lines.Add("runner: " + Mathf.RoundToInt(Vector3.Dot(segment.transform.position - father.position, father.forward)) + " m to the centre of "
+				+ Name(segment) + ", x " + lateral.localPosition.x.ToString("0.0", CultureInfo.InvariantCulture) + ", agent "
 				+ Mathf.RoundToInt(Vector3.Distance(scene.agent.transform.position, lateral.position + Vector3.up * scene.agent.transform.position.y)) + " m behind");
 		}
 

@@ -54,20 +54,20 @@ public class RunnerTests
 		return Regex.Match(screen, name + @": ([^|\n]*)").Groups[1].Value.Trim();
 	}
 
-	// The track line: the nearest segment, how far ahead its centre is, and the agent's distance.
-	static Match Track(string screen)
+	// The runner line: how far ahead the centre of its segment is, the segment, the agent's distance.
+	static Match Runner(string screen)
 	{
-		return Regex.Match(screen, @"track: (.+?), centre (-?\d+) m ahead, .*; agent (\d+) m behind");
+		return Regex.Match(screen, @"runner: (-?\d+) m to the centre of (.+?), x .*, agent (\d+) m behind");
 	}
 
 	static int Ahead(string screen)
 	{
-		return int.Parse(Track(screen).Groups[2].Value);
+		return int.Parse(Runner(screen).Groups[1].Value);
 	}
 
 	static int AgentBehind(string screen)
 	{
-		return int.Parse(Track(screen).Groups[3].Value);
+		return int.Parse(Runner(screen).Groups[3].Value);
 	}
 
 	// Waits, swiping the way each turn goes as it comes near.
@@ -76,7 +76,7 @@ public class RunnerTests
 		string screen = game.Run("show");
 		for (int i = 0; i < seconds * 10; i++)
 		{
-			string segment = Track(screen).Groups[1].Value;
+			string segment = Runner(screen).Groups[2].Value;
 			bool turn = (segment.Contains(" turn ") || segment.Contains(" T intersection")) && Ahead(screen) > 0 && Ahead(screen) < 15;
 			screen = game.Run(turn ? (segment.Contains("left") ? "swipe left" : "swipe right") : "wait 0.1");
 		}
@@ -89,7 +89,7 @@ public class RunnerTests
 		for (int i = 0; i < 6000; i++)
 		{
 			string screen = game.Run("wait 0.0167");
-			if (Track(screen).Groups[1].Value.Contains(kind) && Ahead(screen) >= 0 && Ahead(screen) <= ahead)
+			if (Runner(screen).Groups[2].Value.Contains(kind) && Ahead(screen) >= 0 && Ahead(screen) <= ahead)
 				return;
 		}
 		throw new Exception("no " + kind);
