@@ -1,5 +1,7 @@
-// Stand-in for the Facebook plug-in's Graph client (a sign-in service): posting an image.
+// Stand-in for the Facebook plug-in's Graph client (a sign-in service): posting an image, which
+// goes through with publish permissions; the completion handler gets (error, result) a frame later.
 using System;
+using UnityEngine;
 
 public class Facebook
 {
@@ -7,6 +9,16 @@ public class Facebook
 
 	public void postImage(byte[] image, string message, Action<string, object> completionHandler)
 	{
-		completionHandler(null, "posted " + image.Length + " bytes");
+		FacebookAndroidManager manager = PluginManager.get<FacebookAndroidManager>();
+		manager.answerNextFrame(delegate {
+			if (!manager.canPublish)
+			{
+				Debug.Log("[facebook] post refused, no publish permissions");
+				completionHandler("no publish permissions", null);
+				return;
+			}
+			Debug.Log("[facebook] posted \"" + message + "\" with an image of " + image.Length + " bytes");
+			completionHandler(null, "posted");
+		});
 	}
 }
