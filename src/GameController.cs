@@ -244,6 +244,10 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 		// The default scene is built a little after Awake, presumably so the generator has
 		// finished its own setup first.
 		Invoke("invokeMakeDefaultScene",0.02f);
+
+		Chartboost.didCloseInterstitial += location => addEvent(new GameEvent(GameEventType.DidCloseInterstitialEvent));
+		Chartboost.didClickInterstitial += location => addEvent(new GameEvent(GameEventType.DidClickInterstitial));
+		Chartboost.didFailToLoadInterstitial += location => addEvent(new GameEvent(GameEventType.DidFailToLoadInterstitial));
 				
 		playerFatherController = playerFather.GetComponent<PlayerFatherController>();
 		playerController = playerControllerGameObject.GetComponent<PlayerController>();
@@ -984,6 +988,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 				break;
 			}
 		}
+		if(sceneState != (int)GameStateDouble.Estado_Show_Add_From_Main_Menu)
+			persistentPlayerDataManager.setEndGameCounter(persistentPlayerDataManager.getEndGameCounter() + 1);
 		events.Clear();
 	}
 	

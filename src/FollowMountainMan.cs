@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class FollowMountainMan : MonoBehaviour {
+
+	public GetMoreCoinsMenuController getMoreCoinsMenuController;
+
+	void OnClick()
+	{
+		// This sends the Twitter follow event to the coins menu.
+		getMoreCoinsMenuController.addEvent(new GameEvent (GameEventType.GetMoreCoinsMenuFollowUsOnTwitterButtonPressed));
+	}
+}
