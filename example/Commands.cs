@@ -150,7 +150,8 @@ public class Commands
 	}
 
 	// What the screen shows: the open menus and panels, the buttons on them, the texts of the
-	// labels, slider levels and pictures, then the runner, the music and any address opened.
+	// labels, slider levels and pictures, then the runner, the music, any address opened and the
+	// plug-ins' answers.
 	public string Screen()
 	{
 		List<GameObject> shown = Shown().ToList();
@@ -179,7 +180,8 @@ public class Commands
 		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
 			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
 			+ ", sounds at " + Level(scene.buttonSound.volume));
-		lines.AddRange(output.Where(l => l.StartsWith("OpenURL ")));
+		// The plug-ins' answers stand for their dialogs and ads on the screen.
+		lines.AddRange(output.Where(l => new[] { "OpenURL ", "[ad] ", "[twitter] ", "[facebook] ", "[billing] " }.Any(l.StartsWith)));
 		lines.AddRange(errors.GroupBy(l => l).Select(g => g.Key + (g.Count() > 1 ? " (" + g.Count() + " times)" : "")));
 		return string.Join(Environment.NewLine, lines);
 	}

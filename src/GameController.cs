@@ -1019,15 +1019,15 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 	}
 	
 	/// <summary>
-	/// The amount is added to the current run's token total and then that whole total is credited
-	/// to the saved stats. So during a run, coins already collected are also credited here.
+	/// The amount is added to the current run's token total, and only the amount to the cash and
+	/// the total caught: the run's own coins are paid out when it ends.
 	/// </summary>
 	public void addMoonshines(int moonshinesToAdd)
 	{
 		//Aumenta la p-lata!
 		SetMoonshinesToken(moonshinesToAdd);
-		persistentPlayerDataManager.AddMoonShineCash(moonShinesToken);
-		persistentPlayerDataManager.SetTotalMoonShinesCaught(moonShinesToken);
+		persistentPlayerDataManager.AddMoonShineCash(moonshinesToAdd);
+		persistentPlayerDataManager.SetTotalMoonShinesCaught(moonshinesToAdd);
 		persistentPlayerDataManager.SetMostMoonShines(moonShinesToken);
 		
 		//Actualizo la interfaz

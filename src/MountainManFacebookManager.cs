@@ -23,8 +23,11 @@ public class MountainManFacebookManager : MonoBehaviour {
 		FacebookAndroidManager.reauthorizationFailedEvent -= reauthorizationFailed;
 	}
 
+	void Awake() {
+		facebook = GetComponent<MountainManFacebookManagerAndroid>();
+	}
+
 	void Start() {
-		facebook = new MountainManFacebookManagerAndroid();
 		facebook.init();
 	}
 

@@ -22,7 +22,6 @@ public class GoogleIAB
 
 	public static void queryInventory(string[] skus)
 	{
-		Debug.Log("[billing] inventory queried for " + skus.Length + " products");
 	}
 
 	public static void consumeProduct(string sku)
