@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Twitter, Facebook, the store and the ad, played through typed commands. Runs don't end yet (the
+// runner is another issue), so a test ends one the way the game will: GameController enters the
+// ad state (22).
+public class SocialTests
+{
+	static Commands NewGame()
+	{
+		return new Commands(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid()));
+	}
+
+	static T Find<T>(string tag) where T : Component
+	{
+		return GameObject.FindWithTag(tag).GetComponent<T>();
+	}
+
+	static string EndRun(Commands game, float seconds = 3)
+	{
+		if (game.Run("click PlayAgain").StartsWith("no button"))
+			game.Run("click Play");
+		game.Run("wait " + seconds);
+		Find<GameController>(Tags.gameController).SetSceneState(22);
+		return game.Run("wait 0.1");
+	}
+
+	[Fact]
+	public void FollowingOnTwitterAndPostingToFacebookPay250OnceEach()
+	{
+		Commands game = NewGame();
+		game.Run("click MoreCoins");
+		Assert.Contains("[twitter] logged in", game.Run("click FollowUsOnTwitter"));
+		string followed = game.Run("click FollowUsOnTwitter");
+		Assert.Contains("screens: MoreCoinsMenu, TwitterAccountFollowed", followed);
+		Assert.Contains("Cash: 250 | TwitterMoonshines: 0", followed);
+		game.Run("wait 3");
+		Assert.DoesNotContain("[twitter]", game.Run("click FollowUsOnTwitter"));
+
+		Assert.Contains("[facebook] publish permissions granted", game.Run("click PostToFacebook"));
+		Assert.Contains("PostingToFacebookSucceeded", game.Run("click PostToFacebook"));
+		Assert.Contains("Cash: 500 | TwitterMoonshines: 0 | FacebookMoonshines: 0", game.Run("wait 3"));
+		string again = game.Run("click PostToFacebook");
+		Assert.DoesNotContain("[facebook]", again);
+		Assert.Contains("Cash: 500", again);
+	}
+
+	[Fact]
+	public void APackIsAddedOnlyWhenPaid()
+	{
+		Commands game = NewGame();
+		game.Run("click MoreCoins");
+		string unpaid = game.Run("click Buy2500");
+		Assert.Contains("moonshines2500 not paid", unpaid);
+		Assert.Contains("Cash: 0", unpaid);
+		GoogleIAB.paid = true;
+		try
+		{
+			Assert.Contains("Cash: 25000", game.Run("click Buy25000"));
+		}
+		finally
+		{
+			GoogleIAB.paid = false;
+		}
+	}
+
+	[Fact]
+	public void TheScoreIsTweetedFromTheEndOfRunAfterLoggingIn()
+	{
+		Commands game = NewGame();
+		Assert.Contains("screens: EndGameMenu", EndRun(game));
+		Assert.Contains("[twitter] logged in", game.Run("click TweetScore"));
+		string posted = game.Run("click TweetScore");
+		Assert.Contains("screens: EndGameMenu, PostToTwitterSuccessful", posted);
+		Assert.Contains("[twitter] done: status \"I got 26 points", posted);
+	}
+
+	[Fact]
+	public void TheAdClosesIntoTheEndOfRunAndEveryFifthGameIntoRemoveAds()
+	{
+		Commands game = NewGame();
+		PersistentPlayerDataManager data = Find<PersistentPlayerDataManager>(Tags.persistentPlayerDataManager);
+		data.setEndGameCounter(3);
+		string ad = EndRun(game);
+		Assert.Contains("[ad] interstitial closed", ad);
+		Assert.Contains("screens: EndGameMenu", ad);
+		Assert.Contains("RemoveAdsMenu", EndRun(game));
+		string no = game.Run("click No");
+		Assert.Contains("screens: EndGameMenu", no);
+		Assert.DoesNotContain("OpenURL", no);
+
+		data.setEndGameCounter(9);
+		Assert.Contains("RemoveAdsMenu", EndRun(game, 40));
+		string yes = game.Run("click Yes");
+		Assert.Contains("OpenURL https://play.google.com/", yes);
+		// A 500 m run achieved an objective.
+		Assert.Contains("screens: WellDonePanel, ObjectivesEndGameMenu", yes);
+	}
+}
