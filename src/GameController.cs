@@ -244,6 +244,10 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 		// The default scene is built a little after Awake, presumably so the generator has
 		// finished its own setup first.
 		Invoke("invokeMakeDefaultScene",0.02f);
+
+		Chartboost.didCloseInterstitial += location => addEvent(new GameEvent(GameEventType.DidCloseInterstitialEvent));
+		Chartboost.didClickInterstitial += location => addEvent(new GameEvent(GameEventType.DidClickInterstitial));
+		Chartboost.didFailToLoadInterstitial += location => addEvent(new GameEvent(GameEventType.DidFailToLoadInterstitial));
 				
 		playerFatherController = playerFather.GetComponent<PlayerFatherController>();
 		playerController = playerControllerGameObject.GetComponent<PlayerController>();
@@ -996,6 +1000,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 				break;
 			}
 		}
+		if(sceneState != (int)GameStateDouble.Estado_Show_Add_From_Main_Menu)
+			persistentPlayerDataManager.setEndGameCounter(persistentPlayerDataManager.getEndGameCounter() + 1);
 		events.Clear();
 	}
 	
@@ -1022,15 +1028,15 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 	}
 	
 	/// <summary>
-	/// The amount is added to the current run's token total and then that whole total is credited
-	/// to the saved stats. So during a run, coins already collected are also credited here.
+	/// The amount is added to the current run's token total, and only the amount to the cash and
+	/// the total caught: the run's own coins are paid out when it ends.
 	/// </summary>
 	public void addMoonshines(int moonshinesToAdd)
 	{
 		//Aumenta la p-lata!
 		SetMoonshinesToken(moonshinesToAdd);
-		persistentPlayerDataManager.AddMoonShineCash(moonShinesToken);
-		persistentPlayerDataManager.SetTotalMoonShinesCaught(moonShinesToken);
+		persistentPlayerDataManager.AddMoonShineCash(moonshinesToAdd);
+		persistentPlayerDataManager.SetTotalMoonShinesCaught(moonshinesToAdd);
 		persistentPlayerDataManager.SetMostMoonShines(moonShinesToken);
 		
 		//Actualizo la interfaz
