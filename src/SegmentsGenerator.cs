@@ -9,21 +9,343 @@ public class SegmentsGenerator : MonoBehaviour {
 	public bool tutorialActive;
 	public MapTree mapTree = new MapTree();
 
+	public GameObject gameControllerObject;
+	private GameController gameController;
+
+	public GameObject segmentsGeneratorPoint;
+	private SegmentsGeneratorPointController segmentsGeneratorPointController;
+
+	public GameObject segmentDetectorScriptGameObject;
+	private SegmentDetectorScript segmentDetectorScript;
+
+	//Forest, swamp, cave and town
+	public GameObject level1ObjectPoolerGameObject;
+	public GameObject level2ObjectPoolerGameObject;
+	public GameObject level3ObjectPoolerGameObject;
+	public GameObject level4ObjectPoolerGameObject;
+	private Level1ObjectPooler level1ObjectPooler;
+	private Level2ObjectPooler level2ObjectPooler;
+	private Level3ObjectPooler level3ObjectPooler;
+	private Level4ObjectPooler level4ObjectPooler;
+
+	private GameObject playerFather;
+
+	private const int SEGMENTS_AHEAD = 5;
+	private const int SEGMENTS_PER_BATCH = 3;
+	// Kept behind the runner so the camera and an extra-life continue still find them.
+	private const int SEGMENTS_BEHIND = 2;
+	private const int SEGMENTS_PER_LEVEL = 8;
+	private const int SEGMENTS_BETWEEN_TURNS = 3;
+
+	/// <summary>
+	/// The runner's way, oldest first: the branch not taken at a T intersection is never in it.
+	/// </summary>
+	private List<GameObject> track = new List<GameObject>();
+	/// <summary>
+	/// Set while the runner has not yet turned at the last T intersection; nothing more is laid
+	/// until it has.
+	/// </summary>
+	private GameObject leftBranch;
+	private GameObject rightBranch;
+
+	private Queue<MapSegmentType> tutorialMapQueue = new Queue<MapSegmentType>();
+
+	private int level;
+	private int levelSegments;
+	/// <summary>
+	/// Quarter turns to the right of the run's start. Random turns keep it within -1..1 so the
+	/// track never doubles back onto itself.
+	/// </summary>
+	private int heading;
+	private int segmentsSinceTurn;
+
 	private List<SegmentGeneratedListener> segmentGeneratedListeners = new List<SegmentGeneratedListener>();
+
+	void Awake() {
+		gameController = gameControllerObject.GetComponent<GameController>();
+		segmentsGeneratorPointController = segmentsGeneratorPoint.GetComponent<SegmentsGeneratorPointController>();
+		segmentDetectorScript = segmentDetectorScriptGameObject.GetComponent<SegmentDetectorScript>();
+		level1ObjectPooler = level1ObjectPoolerGameObject.GetComponent<Level1ObjectPooler>();
+		level2ObjectPooler = level2ObjectPoolerGameObject.GetComponent<Level2ObjectPooler>();
+		level3ObjectPooler = level3ObjectPoolerGameObject.GetComponent<Level3ObjectPooler>();
+		level4ObjectPooler = level4ObjectPoolerGameObject.GetComponent<Level4ObjectPooler>();
+		playerFather = GameObject.Find("Player_Father");
+	}
 
 	public void addSegmentGeneratedListener(SegmentGeneratedListener listener) {
 		segmentGeneratedListeners.Add(listener);
 	}
 
+	void Update() {
+		// The track follows the runner only while it runs.
+		if (gameController.sceneState != 2 && gameController.sceneState != 10) {
+			return;
+		}
+
+		if (leftBranch != null) {
+			ChooseBranch();
+		}
+
+		int runnerIndex = track.IndexOf(segmentDetectorScript.ReturnCloserSegmentGameObject());
+		if (runnerIndex < 0) {
+			return;
+		}
+		while (runnerIndex > SEGMENTS_BEHIND) {
+			RecycleSegment(track[0]);
+			track.RemoveAt(0);
+			runnerIndex--;
+		}
+		if (leftBranch == null && track.Count - 1 - runnerIndex < SEGMENTS_AHEAD) {
+			LaySegments();
+		}
+	}
+
+	/// <summary>
+	/// The runner's facing tells the branch: once it has turned more than halfway to one side, that
+	/// side's branch becomes the track and the other goes back to its pool.
+	/// </summary>
+	private void ChooseBranch() {
+		float turn = Vector3.Dot(playerFather.transform.forward, track[track.Count - 1].transform.right);
+		if (turn > 0.7f) {
+			TakeBranch(rightBranch, leftBranch, 1);
+		} else if (turn < -0.7f) {
+			TakeBranch(leftBranch, rightBranch, -1);
+		}
+	}
+
+	private void TakeBranch(GameObject branch, GameObject otherBranch, int branchHeading) {
+		RecycleSegment(otherBranch);
+		track.Add(branch);
+		leftBranch = null;
+		rightBranch = null;
+		heading = branchHeading;
+		segmentsGeneratorPoint.transform.position = branch.transform.position;
+		segmentsGeneratorPoint.transform.rotation = branch.transform.rotation;
+		segmentsGeneratorPointController.setToNextPoint();
+	}
+
+	/// <summary>
+	/// Lays a batch at the generator point and hands it to the listeners. A batch ends early at a
+	/// T intersection, with one segment laid on each of its sides.
+	/// </summary>
+	private void LaySegments() {
+		List<MapSegment> segments = new List<MapSegment>();
+		for (int i = 0; i < SEGMENTS_PER_BATCH && leftBranch == null; i++) {
+			MapSegmentType segmentType = NextSegmentType();
+			GameObject segment = LaySegment(segmentType, track[track.Count - 1]);
+			track.Add(segment);
+			segments.Add(segment.GetComponent<MapSegment>());
+
+			if (segmentType == MapSegmentType.SegmentTIntersection) {
+				Vector3 position = segmentsGeneratorPoint.transform.position;
+				Quaternion rotation = segmentsGeneratorPoint.transform.rotation;
+				segmentsGeneratorPoint.transform.Rotate(0f, -90f, 0f);
+				segmentsGeneratorPointController.setToNextPoint();
+				leftBranch = LaySegment(StraightSegmentType(), segment);
+
+				segmentsGeneratorPoint.transform.position = position;
+				segmentsGeneratorPoint.transform.rotation = rotation;
+				segmentsGeneratorPoint.transform.Rotate(0f, 90f, 0f);
+				segmentsGeneratorPointController.setToNextPoint();
+				rightBranch = LaySegment(StraightSegmentType(), segment);
+
+				segments.Add(leftBranch.GetComponent<MapSegment>());
+				segments.Add(rightBranch.GetComponent<MapSegment>());
+			} else {
+				if (segmentType == MapSegmentType.SegmentTurnLeft) {
+					segmentsGeneratorPoint.transform.Rotate(0f, -90f, 0f);
+					heading--;
+				} else if (segmentType == MapSegmentType.SegmentTurnRight) {
+					segmentsGeneratorPoint.transform.Rotate(0f, 90f, 0f);
+					heading++;
+				}
+				segmentsGeneratorPointController.setToNextPoint();
+			}
+
+			if (segmentType == MapSegmentType.SegmentTurnLeft || segmentType == MapSegmentType.SegmentTurnRight ||
+			    segmentType == MapSegmentType.SegmentTIntersection) {
+				segmentsSinceTurn = 0;
+			} else {
+				segmentsSinceTurn++;
+			}
+
+			// A damaged-side long stretch is not split between two levels.
+			levelSegments++;
+			if (levelSegments >= SEGMENTS_PER_LEVEL && !IsDamagedLongStart(segmentType)) {
+				level = (level + 1) % 4;
+				levelSegments = 0;
+			}
+		}
+
+		foreach (SegmentGeneratedListener listener in segmentGeneratedListeners) {
+			listener.onSegmentsGenerated(segments);
+		}
+	}
+
+	private MapSegmentType NextSegmentType() {
+		if (tutorialActive && tutorialMapQueue.Count > 0) {
+			return tutorialMapQueue.Dequeue();
+		}
+
+		MapSegmentType lastSegmentType = track[track.Count - 1].GetComponent<MapSegment>().mapSegmentType;
+		if (lastSegmentType == MapSegmentType.SegmentLeftSideDamagedLongStart) {
+			return MapSegmentType.SegmentLeftSideDamagedLongEnd;
+		}
+		if (lastSegmentType == MapSegmentType.SegmentRightSideDamagedLongStart) {
+			return MapSegmentType.SegmentRightSideDamagedLongEnd;
+		}
+
+		// Half the track is plain straight, the other half any kind.
+		if (Random.Range(0, 2) == 0) {
+			return StraightSegmentType();
+		}
+		MapSegmentType segmentType = (MapSegmentType)Random.Range(0, 24);
+		switch (segmentType) {
+		case MapSegmentType.SegmentLeftSideDamagedLongEnd:
+			return MapSegmentType.SegmentLeftSideDamagedLongStart;
+		case MapSegmentType.SegmentRightSideDamagedLongEnd:
+			return MapSegmentType.SegmentRightSideDamagedLongStart;
+		case MapSegmentType.SegmentTurnLeft:
+			if (heading == -1 || segmentsSinceTurn < SEGMENTS_BETWEEN_TURNS) {
+				return StraightSegmentType();
+			}
+			break;
+		case MapSegmentType.SegmentTurnRight:
+			if (heading == 1 || segmentsSinceTurn < SEGMENTS_BETWEEN_TURNS) {
+				return StraightSegmentType();
+			}
+			break;
+		case MapSegmentType.SegmentTIntersection:
+			if (heading != 0 || segmentsSinceTurn < SEGMENTS_BETWEEN_TURNS) {
+				return StraightSegmentType();
+			}
+			break;
+		}
+		return segmentType;
+	}
+
+	private MapSegmentType StraightSegmentType() {
+		return (MapSegmentType)Random.Range((int)MapSegmentType.SegmentStraight1, (int)MapSegmentType.SegmentStraight4 + 1);
+	}
+
+	private bool IsDamagedLongStart(MapSegmentType segmentType) {
+		return segmentType == MapSegmentType.SegmentLeftSideDamagedLongStart ||
+			segmentType == MapSegmentType.SegmentRightSideDamagedLongStart;
+	}
+
+	/// <summary>
+	/// Takes a segment of the current level from its pool and places it at the generator point.
+	/// </summary>
+	private GameObject LaySegment(MapSegmentType segmentType, GameObject parentSegment) {
+		GameObject segment = null;
+		switch (level) {
+		case 0:
+			segment = level1ObjectPooler.GetPooledObject((int)segmentType);
+			break;
+		case 1:
+			segment = level2ObjectPooler.GetPooledObject((int)segmentType);
+			break;
+		case 2:
+			segment = level3ObjectPooler.GetPooledObject((int)segmentType);
+			break;
+		case 3:
+			segment = level4ObjectPooler.GetPooledObject((int)segmentType);
+			break;
+		}
+		segment.transform.position = segmentsGeneratorPoint.transform.position;
+		segment.transform.rotation = segmentsGeneratorPoint.transform.rotation;
+		segment.SetActive(true);
+		mapTree.addSegment(segment, parentSegment);
+		return segment;
+	}
+
+	private void RecycleSegment(GameObject segment) {
+		segment.SetActive(false);
+		mapTree.removeSegment(segment);
+	}
+
+	/// <summary>
+	/// The lessons are timed from the start of the run, so the segments come in their order: three
+	/// turns, three jumps, three slides, straight track to throw on, the damaged sides to tilt
+	/// past, then straight track to fill the meter.
+	/// </summary>
 	public void createTutorialMapQueue() {
+		tutorialMapQueue.Clear();
+		MapSegmentType[] tutorialMap = {
+			MapSegmentType.SegmentTurnRight,
+			MapSegmentType.SegmentTurnRight,
+			MapSegmentType.SegmentTurnLeft,
+			MapSegmentType.SegmentStraight1,
+			MapSegmentType.SegmentStraight2,
+			MapSegmentType.SegmentJumpOnly,
+			MapSegmentType.SegmentJumpOnly,
+			MapSegmentType.SegmentJumpOnly,
+			MapSegmentType.SegmentStraight3,
+			MapSegmentType.SegmentStraight4,
+			MapSegmentType.SegmentSlideOnly,
+			MapSegmentType.SegmentSlideOnly,
+			MapSegmentType.SegmentSlideOnly,
+			MapSegmentType.SegmentStraight1,
+			MapSegmentType.SegmentStraight2,
+			MapSegmentType.SegmentStraight3,
+			MapSegmentType.SegmentStraight4,
+			MapSegmentType.SegmentLeftSideDamagedLongStart,
+			MapSegmentType.SegmentLeftSideDamagedLongEnd,
+			MapSegmentType.SegmentRightSideDamagedLongStart,
+			MapSegmentType.SegmentRightSideDamagedLongEnd,
+			MapSegmentType.SegmentStraight1,
+			MapSegmentType.SegmentStraight2,
+			MapSegmentType.SegmentStraight3,
+			MapSegmentType.SegmentStraight4,
+			MapSegmentType.SegmentStraight1
+		};
+		foreach (MapSegmentType segmentType in tutorialMap) {
+			tutorialMapQueue.Enqueue(segmentType);
+		}
 	}
 
+	/// <summary>
+	/// Every segment goes back to its pool and every coin and pickup leaves the scene.
+	/// </summary>
 	public void DisableAllTheElementsInTheScene() {
+		foreach (GameObject segment in GameObject.FindGameObjectsWithTag("Segment")) {
+			segment.SetActive(false);
+		}
+		foreach (string moonshineTag in new string[] { "Moonshine", "MoonshineBlue", "MoonshineRed" }) {
+			foreach (GameObject moonshine in GameObject.FindGameObjectsWithTag(moonshineTag)) {
+				moonshine.SetActive(false);
+			}
+		}
+		track.Clear();
+		leftBranch = null;
+		rightBranch = null;
+		mapTree.clear();
 	}
 
+	/// <summary>
+	/// Straight forest track from one segment behind the runner up to the start point: the menu's
+	/// background and the start of a run.
+	/// </summary>
 	public void MakeDefaultScene() {
+		level = 0;
+		segmentsGeneratorPointController.setToStartPoint();
+		segmentsGeneratorPoint.transform.position = new Vector3(0f, 0f, -Config.DISTANCE_BETWEEN_SEGMENTS);
+		while (segmentsGeneratorPoint.transform.position.z < Config.SEGMENT_GENERATOR_POINT_START_DISTANCE) {
+			GameObject lastSegment = track.Count > 0 ? track[track.Count - 1] : null;
+			track.Add(LaySegment(StraightSegmentType(), lastSegment));
+			segmentsGeneratorPointController.setToNextPoint();
+		}
 	}
 
+	/// <summary>
+	/// The run's segments start at the start point, in the first level, heading forward.
+	/// </summary>
 	public void ResetSegmentsGenerator() {
+		segmentsGeneratorPointController.setToStartPoint();
+		tutorialMapQueue.Clear();
+		level = 0;
+		levelSegments = 0;
+		heading = 0;
+		segmentsSinceTurn = 0;
 	}
 }
