@@ -53,8 +53,8 @@ public class SegmentsGenerator : MonoBehaviour {
 	private int level;
 	private int levelSegments;
 	/// <summary>
-	/// Quarter turns to the right of the run's start. Random turns keep it within -1..1 so the
-	/// track never doubles back onto itself.
+	/// Quarter turns to the right of the run's start. Random turns never take it past one either
+	/// way, so the track never doubles back onto itself.
 	/// </summary>
 	private int heading;
 	private int segmentsSinceTurn;
@@ -82,11 +82,12 @@ public class SegmentsGenerator : MonoBehaviour {
 			return;
 		}
 
+		GameObject closerSegment = segmentDetectorScript.ReturnCloserSegmentGameObject();
 		if (leftBranch != null) {
-			ChooseBranch();
+			ChooseBranch(closerSegment);
 		}
 
-		int runnerIndex = track.IndexOf(segmentDetectorScript.ReturnCloserSegmentGameObject());
+		int runnerIndex = track.IndexOf(closerSegment);
 		if (runnerIndex < 0) {
 			return;
 		}
@@ -101,14 +102,15 @@ public class SegmentsGenerator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The runner's facing tells the branch: once it has turned more than halfway to one side, that
-	/// side's branch becomes the track and the other goes back to its pool.
+	/// On the T intersection the runner's facing tells the branch, once it has turned more than
+	/// halfway to one side; an extra-life continue puts the runner straight onto a branch.
 	/// </summary>
-	private void ChooseBranch() {
-		float turn = Vector3.Dot(playerFather.transform.forward, track[track.Count - 1].transform.right);
-		if (turn > 0.7f) {
+	private void ChooseBranch(GameObject closerSegment) {
+		GameObject tIntersection = track[track.Count - 1];
+		float turn = Vector3.Dot(playerFather.transform.forward, tIntersection.transform.right);
+		if (closerSegment == rightBranch || (closerSegment == tIntersection && turn > 0.7f)) {
 			TakeBranch(rightBranch, leftBranch, 1);
-		} else if (turn < -0.7f) {
+		} else if (closerSegment == leftBranch || (closerSegment == tIntersection && turn < -0.7f)) {
 			TakeBranch(leftBranch, rightBranch, -1);
 		}
 	}
@@ -195,31 +197,26 @@ public class SegmentsGenerator : MonoBehaviour {
 			return MapSegmentType.SegmentRightSideDamagedLongEnd;
 		}
 
-		// Half the track is plain straight, the other half any kind.
-		if (Random.Range(0, 2) == 0) {
+		// One segment in eight turns, three are plain straight, the rest have obstacles or holes.
+		int draw = Random.Range(0, 8);
+		if (draw == 0 && segmentsSinceTurn >= SEGMENTS_BETWEEN_TURNS) {
+			if (heading >= 1) {
+				return MapSegmentType.SegmentTurnLeft;
+			}
+			if (heading <= -1) {
+				return MapSegmentType.SegmentTurnRight;
+			}
+			return (MapSegmentType)Random.Range((int)MapSegmentType.SegmentTurnLeft, (int)MapSegmentType.SegmentTIntersection + 1);
+		}
+		if (draw < 4) {
 			return StraightSegmentType();
 		}
-		MapSegmentType segmentType = (MapSegmentType)Random.Range(0, 24);
-		switch (segmentType) {
-		case MapSegmentType.SegmentLeftSideDamagedLongEnd:
+		MapSegmentType segmentType = (MapSegmentType)Random.Range((int)MapSegmentType.SegmentSlideOnly, 24);
+		if (segmentType == MapSegmentType.SegmentLeftSideDamagedLongEnd) {
 			return MapSegmentType.SegmentLeftSideDamagedLongStart;
-		case MapSegmentType.SegmentRightSideDamagedLongEnd:
+		}
+		if (segmentType == MapSegmentType.SegmentRightSideDamagedLongEnd) {
 			return MapSegmentType.SegmentRightSideDamagedLongStart;
-		case MapSegmentType.SegmentTurnLeft:
-			if (heading == -1 || segmentsSinceTurn < SEGMENTS_BETWEEN_TURNS) {
-				return StraightSegmentType();
-			}
-			break;
-		case MapSegmentType.SegmentTurnRight:
-			if (heading == 1 || segmentsSinceTurn < SEGMENTS_BETWEEN_TURNS) {
-				return StraightSegmentType();
-			}
-			break;
-		case MapSegmentType.SegmentTIntersection:
-			if (heading != 0 || segmentsSinceTurn < SEGMENTS_BETWEEN_TURNS) {
-				return StraightSegmentType();
-			}
-			break;
 		}
 		return segmentType;
 	}
