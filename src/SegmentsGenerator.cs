@@ -115,14 +115,15 @@ public class SegmentsGenerator : MonoBehaviour {
 		}
 	}
 
-	private void TakeBranch(GameObject branch, GameObject otherBranch, int branchHeading) {
+	private void TakeBranch(GameObject branch, GameObject otherBranch, int side) {
 		RecycleSegment(otherBranch);
 		track.Add(branch);
 		leftBranch = null;
 		rightBranch = null;
-		heading = branchHeading;
+		heading += side;
 		segmentsGeneratorPoint.transform.position = branch.transform.position;
 		segmentsGeneratorPoint.transform.rotation = branch.transform.rotation;
+		TurnPoint(branch.GetComponent<MapSegment>().mapSegmentType);
 		segmentsGeneratorPointController.setToNextPoint();
 	}
 
@@ -141,26 +142,25 @@ public class SegmentsGenerator : MonoBehaviour {
 			if (segmentType == MapSegmentType.SegmentTIntersection) {
 				Vector3 position = segmentsGeneratorPoint.transform.position;
 				Quaternion rotation = segmentsGeneratorPoint.transform.rotation;
+				// Both sides get the same kind: the tutorial's next one, else straight track.
+				MapSegmentType branchType = StraightSegmentType();
+				if (tutorialActive && tutorialMapQueue.Count > 0) {
+					branchType = tutorialMapQueue.Dequeue();
+				}
 				segmentsGeneratorPoint.transform.Rotate(0f, -90f, 0f);
 				segmentsGeneratorPointController.setToNextPoint();
-				leftBranch = LaySegment(StraightSegmentType(), segment);
+				leftBranch = LaySegment(branchType, segment);
 
 				segmentsGeneratorPoint.transform.position = position;
 				segmentsGeneratorPoint.transform.rotation = rotation;
 				segmentsGeneratorPoint.transform.Rotate(0f, 90f, 0f);
 				segmentsGeneratorPointController.setToNextPoint();
-				rightBranch = LaySegment(StraightSegmentType(), segment);
+				rightBranch = LaySegment(branchType, segment);
 
 				segments.Add(leftBranch.GetComponent<MapSegment>());
 				segments.Add(rightBranch.GetComponent<MapSegment>());
 			} else {
-				if (segmentType == MapSegmentType.SegmentTurnLeft) {
-					segmentsGeneratorPoint.transform.Rotate(0f, -90f, 0f);
-					heading--;
-				} else if (segmentType == MapSegmentType.SegmentTurnRight) {
-					segmentsGeneratorPoint.transform.Rotate(0f, 90f, 0f);
-					heading++;
-				}
+				TurnPoint(segmentType);
 				segmentsGeneratorPointController.setToNextPoint();
 			}
 
@@ -181,6 +181,16 @@ public class SegmentsGenerator : MonoBehaviour {
 
 		foreach (SegmentGeneratedListener listener in segmentGeneratedListeners) {
 			listener.onSegmentsGenerated(segments);
+		}
+	}
+
+	private void TurnPoint(MapSegmentType segmentType) {
+		if (segmentType == MapSegmentType.SegmentTurnLeft) {
+			segmentsGeneratorPoint.transform.Rotate(0f, -90f, 0f);
+			heading--;
+		} else if (segmentType == MapSegmentType.SegmentTurnRight) {
+			segmentsGeneratorPoint.transform.Rotate(0f, 90f, 0f);
+			heading++;
 		}
 	}
 
@@ -262,15 +272,16 @@ public class SegmentsGenerator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The lessons are timed from the start of the run, so the segments come in their order: three
-	/// turns, three jumps, three slides, straight track to throw on, the damaged sides to tilt
+	/// The lessons are timed from the start of the run, so the segments come in their order: a
+	/// turn right, a T intersection (right, as the lesson asks) with a turn left on each side,
+	/// three jumps, three slides, straight track to throw on, the damaged sides to tilt
 	/// past, then straight track to fill the meter.
 	/// </summary>
 	public void createTutorialMapQueue() {
 		tutorialMapQueue.Clear();
 		MapSegmentType[] tutorialMap = {
 			MapSegmentType.SegmentTurnRight,
-			MapSegmentType.SegmentTurnRight,
+			MapSegmentType.SegmentTIntersection,
 			MapSegmentType.SegmentTurnLeft,
 			MapSegmentType.SegmentStraight1,
 			MapSegmentType.SegmentStraight2,
