@@ -216,6 +216,14 @@ public class GameScene
 		levelPools[2].AddComponent<Level3ObjectPooler>().pooledObject = Segments(levels[2]);
 		levelPools[3] = Make("Level4ObjectPooler");
 		levelPools[3].AddComponent<Level4ObjectPooler>().pooledObject = Segments(levels[3]);
+		SegmentsGenerator generator = segmentsGenerator.GetComponent<SegmentsGenerator>();
+		generator.gameControllerObject = gameControllerObject;
+		generator.segmentsGeneratorPoint = segmentsGeneratorPoint;
+		generator.segmentDetectorScriptGameObject = segmentDetector;
+		generator.level1ObjectPoolerGameObject = levelPools[0];
+		generator.level2ObjectPoolerGameObject = levelPools[1];
+		generator.level3ObjectPoolerGameObject = levelPools[2];
+		generator.level4ObjectPoolerGameObject = levelPools[3];
 
 		GameObject moonshinePool = Make("MoonShinesObjectPooler");
 		moonshinePool.AddComponent<MoonShinesObjectPooler>().pooledObject = moonshine;
