@@ -179,9 +179,32 @@ public class Commands
 		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
 			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
 			+ ", sounds at " + Level(scene.buttonSound.volume));
+		lines.Add(Track());
 		lines.AddRange(output.Where(l => l.StartsWith("OpenURL ")));
 		lines.AddRange(errors.GroupBy(l => l).Select(g => g.Key + (g.Count() > 1 ? " (" + g.Count() + " times)" : "")));
 		return string.Join(Environment.NewLine, lines);
+	}
+
+	// The segment under the runner, the next ones as the generator's map tree links them (both
+	// sides of a T intersection), and the coins laid on the track.
+	string Track()
+	{
+		GameObject segment = scene.segmentDetector.GetComponent<SegmentDetectorScript>().ReturnCloserSegmentGameObject();
+		if (segment == null)
+			return "track: -";
+		MapTree tree = scene.segmentsGenerator.GetComponent<SegmentsGenerator>().mapTree;
+		var names = new List<string> { Name(segment) };
+		for (List<MapTreeNode> next = tree.getChildSegmentNodes(segment); next.Count > 0 && names.Count < 5; next = tree.getChildSegmentNodes(segment))
+		{
+			if (next.Count > 1)
+			{
+				names.Add("(left " + Name(next[0].getData().getGameObject()) + ", right " + Name(next[1].getData().getGameObject()) + ")");
+				break;
+			}
+			segment = next[0].getData().getGameObject();
+			names.Add(Name(segment));
+		}
+		return "track: " + string.Join(" > ", names) + ", coins " + Shown().Count(o => o.tag.StartsWith("Moonshine"));
 	}
 
 	static IEnumerable<GameObject> Shown()
