@@ -176,10 +176,10 @@ public class Commands
 
 		Animations runner = scene.playerController.GetComponentInChildren<Animations>();
 		AudioSource music = scene.musics.FirstOrDefault(m => m.isPlaying);
+		lines.Add(Track());
 		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
 			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
 			+ ", sounds at " + Level(scene.buttonSound.volume));
-		lines.Add(Track());
 		lines.AddRange(output.Where(l => l.StartsWith("OpenURL ")));
 		lines.AddRange(errors.GroupBy(l => l).Select(g => g.Key + (g.Count() > 1 ? " (" + g.Count() + " times)" : "")));
 		return string.Join(Environment.NewLine, lines);
