@@ -193,7 +193,7 @@ public class Commands
 
 		Animations runner = scene.playerController.GetComponentInChildren<Animations>();
 		AudioSource music = scene.musics.FirstOrDefault(m => m.isPlaying);
-		lines.Add(Track());
+		lines.Add(Map());
 		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
 			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
 			+ ", sounds at " + Level(scene.buttonSound.volume));
@@ -202,13 +202,13 @@ public class Commands
 		return string.Join(Environment.NewLine, lines);
 	}
 
-	// The segment under the runner, the next ones as the generator's map tree links them (both
+	// The map: the segment under the runner, the next ones as the generator's tree links them (both
 	// sides of a T intersection), and the coins laid on the track.
-	string Track()
+	string Map()
 	{
 		GameObject segment = scene.segmentDetector.GetComponent<SegmentDetectorScript>().ReturnCloserSegmentGameObject();
 		if (segment == null)
-			return "track: -";
+			return "map: -";
 		MapTree tree = scene.segmentsGenerator.GetComponent<SegmentsGenerator>().mapTree;
 		var names = new List<string> { Name(segment) };
 		for (List<MapTreeNode> next = tree.getChildSegmentNodes(segment); next.Count > 0 && names.Count < 5; next = tree.getChildSegmentNodes(segment))
@@ -221,7 +221,7 @@ public class Commands
 			segment = next[0].getData().getGameObject();
 			names.Add(Name(segment));
 		}
-		return "track: " + string.Join(" > ", names) + ", coins " + Shown().Count(o => o.tag.StartsWith("Moonshine"));
+		return "map: " + string.Join(" > ", names) + ", coins " + Shown().Count(o => o.tag.StartsWith("Moonshine"));
 	}
 
 	static IEnumerable<GameObject> Shown()

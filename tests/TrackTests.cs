@@ -14,9 +14,9 @@ public class TrackTests
 		return new Commands(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid()));
 	}
 
-	static string Track(string screen)
+	static string Map(string screen)
 	{
-		return Regex.Match(screen, @"track: (.*)").Groups[1].Value.TrimEnd();
+		return Regex.Match(screen, @"map: (.*)").Groups[1].Value.TrimEnd();
 	}
 
 	static GameObject Under(Commands game)
@@ -66,9 +66,9 @@ public class TrackTests
 	}
 
 	[Fact]
-	public void TheMenuShowsStraightForestTrack()
+	public void TheMenuShowsStraightForestMap()
 	{
-		Assert.Matches(@"^forest\d > forest\d > forest\d, coins 0$", Track(NewGame().Run("show")));
+		Assert.Matches(@"^forest\d > forest\d > forest\d, coins 0$", Map(NewGame().Run("show")));
 	}
 
 	[Fact]
@@ -99,9 +99,9 @@ public class TrackTests
 		game.Run("click Yes");
 		game.Run("click Play");
 		string random = game.Run("wait 6");
-		Assert.DoesNotContain("turn right > forest T intersection", Track(random));
+		Assert.DoesNotContain("turn right > forest T intersection", Map(random));
 		Assert.DoesNotContain("Swipe", random);
-		Assert.Matches(@"coins [1-9]", Track(random));
+		Assert.Matches(@"coins [1-9]", Map(random));
 	}
 
 	[Fact]
@@ -111,7 +111,7 @@ public class TrackTests
 		game.Run("click Play");
 		game.Run("wait 2");
 		Play(game, 12, "left");
-		Assert.StartsWith("forest turn left > forest1", Track(game.Run("show")));
+		Assert.StartsWith("forest turn left > forest1", Map(game.Run("show")));
 		Vector3 runner = game.scene.playerFather.transform.position;
 		Assert.True(runner.z > 150, runner.ToString());
 		// The right branch is gone; the left one turns left again towards -x.
