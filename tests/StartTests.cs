@@ -51,7 +51,8 @@ public class StartTests
 		Assert.Contains("music RunningMusic", screen);
 		string later = game.Run("wait 1");
 		Assert.True(Score(later) > Score(screen));
-		Assert.Contains("DistancePanel: 250m", game.Run("wait 14.5"));
+		TrackTests.Play(game, 14.5f, "right");
+		Assert.Contains("DistancePanel: 250m", game.Run("show"));
 	}
 
 	[Fact]

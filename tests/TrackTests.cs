@@ -27,7 +27,7 @@ public class TrackTests
 	// Plays as a player who turns where the track turns (at a T intersection to the given side),
 	// and jumps or slides a few units before an obstacle. Gives the segments run over and the
 	// tutorial panels shown, each once in a row.
-	static (List<string> segments, List<string> panels) Play(Commands game, float seconds, string tSide)
+	internal static (List<string> segments, List<string> panels) Play(Commands game, float seconds, string tSide)
 	{
 		var segments = new List<string>();
 		var panels = new List<string>();
