@@ -777,7 +777,7 @@ public class GameScene
 		controller.persistentPlayerDataManager = persistentPlayerDataManager;
 		controller.twitterManager = twitterManager;
 		// The Twitter reward sits under the object GameController looks for by tag.
-		Make("FollowUsOnTwitter", menu).AddComponent<FollowMountainMan>().getMoreCoinsMenuController = controller;
+		Make("FollowUsOnTwitter", menu).AddComponent<FollowUsOnTwitter>().getMoreCoinsMenuController = controller;
 		GameObject twitterReward = Make("FollowUsOnTwitterReward", menu);
 		twitterReward.tag = "FollowUsOnTwitterMoonshines";
 		controller.labelMoonshinesForFollwingTwitterAccount = Label("TwitterMoonshines", twitterReward, "250");

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class FollowMountainMan : MonoBehaviour {
+public class FollowUsOnTwitter : MonoBehaviour {
 
 	public GetMoreCoinsMenuController getMoreCoinsMenuController;
 
