@@ -772,6 +772,9 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			playerController.StopAnimation();
 			CancelInvoke("UpdateTimers");
 			
+			// A run can end on this screen, so its tutorial is hidden here as in FinCorrida.
+			tutorialGameObject.SetActive(false);
+			
 			break;
 			
 		case (int)GameStateDouble.Estado_Continue_With_Extra_Life:
