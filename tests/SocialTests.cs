@@ -99,6 +99,6 @@ public class SocialTests
 		string yes = game.Run("click Yes");
 		Assert.Contains("OpenURL https://play.google.com/", yes);
 		// A 500 m run achieved an objective.
-		Assert.Contains("ObjectivesEndGameMenu", yes);
+		Assert.Contains("screens: ObjectivesEndGameMenu\n", yes.Replace("\r", ""));
 	}
 }
