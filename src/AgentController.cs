@@ -55,6 +55,15 @@ public class AgentController : MonoBehaviour, GameEventReceiver {
 		agentGameObject.animation.Play("idle");
 	}
 
+	// Places the agent that far behind the runner, on its line and facing its way.
+	public void follow(float distance) {
+		Transform runner = PlayerXAxisController.transform;
+		Transform agent = agentGameObject.transform;
+		Vector3 position = runner.position - playerFatherObject.transform.forward * distance;
+		agent.position = new Vector3(position.x, agent.position.y, position.z);
+		agent.rotation = playerFatherObject.transform.rotation;
+	}
+
 	public void backToOrigin() {
 		agentGameObject.animation.Play("backToOrigin");
 	}

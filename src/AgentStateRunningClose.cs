@@ -56,11 +56,7 @@ public class AgentStateRunningClose : State {
 		}
 
 		distance = Mathf.Lerp(distance, caughtUp ? 0f : Config.CLOSE_AGENT_DISTANCE, 2f * Time.deltaTime);
-		Transform runner = agentController.PlayerXAxisController.transform;
-		Transform agent = agentController.agentGameObject.transform;
-		Vector3 position = runner.position - agentController.playerFatherObject.transform.forward * distance;
-		agent.position = new Vector3(position.x, agent.position.y, position.z);
-		agent.rotation = agentController.playerFatherObject.transform.rotation;
+		agentController.follow(distance);
 		return true;
 	}
 
