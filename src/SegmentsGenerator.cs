@@ -313,7 +313,7 @@ public class SegmentsGenerator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every segment goes back to its pool and every coin and pickup leaves the scene.
+	/// Every segment goes back to its pool and every coin leaves the scene.
 	/// </summary>
 	public void DisableAllTheElementsInTheScene() {
 		foreach (GameObject segment in GameObject.FindGameObjectsWithTag("Segment")) {
