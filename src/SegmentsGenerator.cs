@@ -31,7 +31,12 @@ public class SegmentsGenerator : MonoBehaviour {
 	private GameObject playerFather;
 
 	private const int SEGMENTS_AHEAD = 5;
-	private const int SEGMENTS_PER_BATCH = 3;
+	// A batch is handed to the listeners two segments a call. ItemsGeneratorScript's coin chain
+	// fills two calls and the third closes it, so the fourth comes before the next chain is asked
+	// for (every 35 m) and can take a due pickup set. A turn never comes alone, so a chain's first
+	// call always has a lane to pick.
+	private const int SEGMENTS_PER_BATCH = 8;
+	private const int SEGMENTS_PER_CALL = 2;
 	// Kept behind the runner so the camera and an extra-life continue still find them.
 	private const int SEGMENTS_BEHIND = 2;
 	private const int SEGMENTS_PER_LEVEL = 8;
@@ -129,7 +134,7 @@ public class SegmentsGenerator : MonoBehaviour {
 
 	/// <summary>
 	/// Lays a batch at the generator point and hands it to the listeners. A batch ends early at a
-	/// T intersection, with one segment laid on each of its sides.
+	/// T intersection, with one segment laid on each of its sides, all in the last call.
 	/// </summary>
 	private void LaySegments() {
 		List<MapSegment> segments = new List<MapSegment>();
@@ -177,10 +182,13 @@ public class SegmentsGenerator : MonoBehaviour {
 				level = (level + 1) % 4;
 				levelSegments = 0;
 			}
-		}
 
-		foreach (SegmentGeneratedListener listener in segmentGeneratedListeners) {
-			listener.onSegmentsGenerated(segments);
+			if (segments.Count >= SEGMENTS_PER_CALL) {
+				foreach (SegmentGeneratedListener listener in segmentGeneratedListeners) {
+					listener.onSegmentsGenerated(segments);
+				}
+				segments = new List<MapSegment>();
+			}
 		}
 	}
 

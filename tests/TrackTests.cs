@@ -92,7 +92,7 @@ public class TrackTests
 		string screen = game.Run("show");
 		Assert.Matches(@"Moonshines: [1-9]", screen);
 		// Segments left behind went back to their pools.
-		Assert.InRange(Engine.SceneObjects.Count(o => o.activeInHierarchy && o.tag == "Segment"), 6, 10);
+		Assert.InRange(Engine.SceneObjects.Count(o => o.activeInHierarchy && o.tag == "Segment"), 6, 15);
 
 		game.Run("click PauseButton");
 		game.Run("click Menu");
