@@ -478,6 +478,8 @@ public class GameScene
 		jar.imageArray = new Texture[] { Texture("jar 0"), Texture("jar 1"), Texture("jar 2"), Texture("jar 3"), Texture("jar 4") };
 		jar.megaMoonshineIncreaseSoundSource = sounds[6].gameObject;
 		jar.MoonshineJarFullBonusFlyingPanel = Screen("JarFullBonus", moonShineBar);
+		// It flies off and hides itself as the high-score banner does.
+		jar.MoonshineJarFullBonusFlyingPanel.AddComponent<HighScoreScript>();
 
 		pauseButton = StateButton("PauseButton", root, Pause);
 		pauseButton.SetActive(false);
