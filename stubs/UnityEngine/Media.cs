@@ -22,11 +22,24 @@ namespace UnityEngine
 		public void AddMixingTransform(Transform mix, bool recursive) => mixingTransforms.Add(mix);
 	}
 
-	// Clips have no length: what plays stays playing until stopped or replaced.
+	// Every placeholder clip lasts ClipLength seconds. What plays stays playing until stopped or
+	// replaced; a clip queued with CrossFadeQueued replaces it when it ends.
 	public class Animation : Behaviour
 	{
-		public string lastPlayed;
+		const float ClipLength = 0.75f;
+		[NonSerialized] string played, queued;
+		[NonSerialized] float playedAt;
 		[NonSerialized] Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public string lastPlayed
+		{
+			get
+			{
+				if (queued != null && Time.time >= playedAt + ClipLength)
+					Play(queued);
+				return played;
+			}
+		}
 
 		public AnimationState this[string name]
 		{
@@ -58,7 +71,9 @@ namespace UnityEngine
 			st.enabled = true;
 			st.time = 0;
 			st.weight = 1;
-			lastPlayed = name;
+			played = name;
+			playedAt = Time.time;
+			queued = null;
 			return true;
 		}
 
@@ -66,12 +81,16 @@ namespace UnityEngine
 		public void CrossFade(string name, float fadeLength) => Play(name);
 
 		public AnimationState CrossFadeQueued(string name) => CrossFadeQueued(name, 0.3f);
-		// Clips never end, so a queued clip never starts.
-		public AnimationState CrossFadeQueued(string name, float fadeLength) => this[name];
+		public AnimationState CrossFadeQueued(string name, float fadeLength)
+		{
+			queued = name;
+			return this[name];
+		}
 
 		public void Stop()
 		{
 			foreach (var s in states.Values) s.enabled = false;
+			queued = null;
 		}
 
 		public void Stop(string name)
