@@ -207,35 +207,67 @@ public class Commands
 		Animations runner = scene.playerController.GetComponentInChildren<Animations>();
 		AudioSource music = scene.musics.FirstOrDefault(m => m.isPlaying);
 		lines.Add(Map());
-		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" : "no runner")
+		lines.Add("world: " + (runner != null ? Name(runner.gameObject) + " (" + runner.animation.lastPlayed + ")" + PowerUps(runner) : "no runner")
 			+ ", music " + (music != null ? Name(music.gameObject) + " at " + Level(music.volume) : "off")
 			+ ", sounds at " + Level(scene.buttonSound.volume));
 		// The plug-ins' answers stand for their dialogs and ads on the screen.
-		lines.AddRange(output.Where(l => new[] { "OpenURL ", "[ad] ", "[twitter] ", "[facebook] ", "[billing] " }.Any(l.StartsWith)));
+		lines.AddRange(output.Where(l => new[] { "OpenURL ", "[ad] ", "[twitter] ", "[facebook] ", "[billing] ", "[android] " }.Any(l.StartsWith)));
 		lines.AddRange(errors.GroupBy(l => l).Select(g => g.Key + (g.Count() > 1 ? " (" + g.Count() + " times)" : "")));
 		return string.Join(Environment.NewLine, lines);
 	}
 
 	// The map: the segment under the runner, the next ones as the generator's tree links them (both
-	// sides of a T intersection), and the coins laid on the track.
+	// sides of a T intersection) with the pickups laid on them, and the coins laid on the track.
 	string Map()
 	{
 		GameObject segment = scene.segmentDetector.GetComponent<SegmentDetectorScript>().ReturnCloserSegmentGameObject();
 		if (segment == null)
 			return "map: -";
 		MapTree tree = scene.segmentsGenerator.GetComponent<SegmentsGenerator>().mapTree;
-		var names = new List<string> { Name(segment) };
+		var names = new List<string> { Name(segment) + Pickups(segment) };
 		for (List<MapTreeNode> next = tree.getChildSegmentNodes(segment); next.Count > 0 && names.Count < 5; next = tree.getChildSegmentNodes(segment))
 		{
 			if (next.Count > 1)
 			{
-				names.Add("(left " + Name(next[0].getData().getGameObject()) + ", right " + Name(next[1].getData().getGameObject()) + ")");
+				GameObject left = next[0].getData().getGameObject(), right = next[1].getData().getGameObject();
+				names.Add("(left " + Name(left) + Pickups(left) + ", right " + Name(right) + Pickups(right) + ")");
 				break;
 			}
 			segment = next[0].getData().getGameObject();
-			names.Add(Name(segment));
+			names.Add(Name(segment) + Pickups(segment));
 		}
 		return "map: " + string.Join(" > ", names) + ", coins " + Shown().Count(o => o.tag.StartsWith("Moonshine"));
+	}
+
+	// The pickups lying on a segment (40 long, 9 wide) by kind, each with its lane: " (magnet left)".
+	static string Pickups(GameObject segment)
+	{
+		var pickups = new List<string>();
+		foreach (GameObject pickup in Shown().Where(o => o.tag == "Magnet" || o.tag == "Shield" || o.tag == "SpeedBoost"))
+		{
+			Vector3 offset = pickup.transform.position - segment.transform.position;
+			float side = Vector3.Dot(offset, segment.transform.right);
+			if (Math.Abs(Vector3.Dot(offset, segment.transform.forward)) <= 20 && Math.Abs(side) <= 4.5f)
+				pickups.Add((pickup.tag == "SpeedBoost" ? "speed boost" : pickup.tag.ToLowerInvariant()) + (side < -1.5f ? " left" : side > 1.5f ? " right" : " middle"));
+		}
+		return pickups.Count > 0 ? " (" + string.Join(", ", pickups) + ")" : "";
+	}
+
+	// What is on while it lasts, as the game keeps it: the magnet's sphere, the shield's look on the
+	// runner, the boost a pickup or a sprint gives.
+	string PowerUps(Animations runner)
+	{
+		PlayerController player = scene.playerController.GetComponent<PlayerController>();
+		var on = new List<string>();
+		if (player.magnetSphere.activeInHierarchy)
+			on.Add("magnet");
+		if (runner.GetComponentInChildren<Renderer>().sharedMaterial == player.shieldMaterial)
+			on.Add("shield");
+		if (player.sprint500Mode || player.sprint1000Mode)
+			on.Add("sprint");
+		else if (player.boostMode)
+			on.Add("speed boost");
+		return on.Count > 0 ? ", " + string.Join(" and ", on) + " on" : "";
 	}
 
 	static IEnumerable<GameObject> Shown()

@@ -40,12 +40,12 @@ public class PlayerController : MonoBehaviour {
 	private bool isDead;
 	private bool mistakeMode;
 	// Boosts and sprints: fast and unhurt until boostEndDistance, then unhurt a little longer.
-	private bool boostMode;
+	public bool boostMode;
 	private bool boostProtection;
 	private float boostEndDistance;
 	private float velocityBeforeBoost;
-	private bool sprint500Mode;
-	private bool sprint1000Mode;
+	public bool sprint500Mode;
+	public bool sprint1000Mode;
 	// Coins that went into the jar this run; each full hundred gives a mega moonshine.
 	private int jarMoonshines;
 

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -110,6 +112,10 @@ public class RunnerTests
 		Assert.Equal("127", Label(screen, "Moonshines"));
 		Assert.Contains("JarFullBonus", screen);
 		Assert.Contains("MoonshineJar: jar 1", screen);
+		// The bonus banner flies off and hides.
+		screen = Run(game, 7);
+		Assert.Contains("MoonshineBar", screen);
+		Assert.DoesNotContain("JarFullBonus", screen);
 	}
 
 	[Fact]
@@ -143,6 +149,8 @@ public class RunnerTests
 		Assert.Contains(Engine.SceneObjects, o => o.name == "ThrowJar(Clone)");
 		game.Run("wait 0.5");
 		Assert.Contains(Engine.SceneObjects, o => o.name == "JarExplosion(Clone)");
+		// The throw's clip ends into the running one queued after it.
+		Assert.Contains("Father (idle)", game.Run("wait 0.5"));
 	}
 
 	[Fact]
@@ -153,7 +161,7 @@ public class RunnerTests
 		Put(game, game.scene.specialObjects[1], 5);
 		Put(game, game.scene.specialObjects[2], 6);
 		Put(game, game.scene.moonshine, 30, 3);
-		game.Run("wait 0.5");
+		Assert.Contains("magnet and shield and speed boost on", game.Run("wait 0.5"));
 		Assert.Equal(Config.SPEEDBOST_VELOCITY, Controller(game).sceneVelocity, 0);
 		Assert.NotNull(GameObject.Find("MagnetBox"));
 		Assert.Equal("1", Label(game.Run("wait 1"), "Moonshines"));
@@ -171,6 +179,24 @@ public class RunnerTests
 		Assert.Contains("Father (trip)", game.Run("wait 0.5"));
 	}
 
+	// The generators lay a pickup set (one on each segment of a call) about every 300 m, and the
+	// map line names each with its lane. The sprint keeps the runner unhurt for 1000 m.
+	[Fact]
+	public void ARunLaysAPickupSetAboutEvery300Metres()
+	{
+		Commands game = Play(data => data.SetSprint1000(1));
+		game.Run("click Sprint1000Icon");
+		var pickups = new HashSet<GameObject>();
+		bool named = false;
+		while (Controller(game).distance < 1000)
+		{
+			named |= Regex.IsMatch(Run(game, 1), @"map: .*\((magnet|shield|speed boost) (left|middle|right)\)");
+			pickups.UnionWith(Engine.SceneObjects.Where(o => o.activeInHierarchy && (o.tag == "Magnet" || o.tag == "Shield" || o.tag == "SpeedBoost")));
+		}
+		Assert.InRange(pickups.Count, 4, 8);
+		Assert.True(named);
+	}
+
 	[Fact]
 	public void TheAgentClosesInAfterATripAndATripInMistakeModeEndsTheRunThroughTheAd()
 	{
@@ -178,8 +204,8 @@ public class RunnerTests
 		Put(game, game.scene.moonshine, 5);
 		Assert.InRange(AgentBehind(game.Run("wait 1.5")), 10, 12);
 		Obstacle(game, "Block", 5);
-		string screen = game.Run("wait 1.5");
-		Assert.Contains("Father (trip)", screen);
+		Assert.Contains("Father (trip)", game.Run("wait 0.5"));
+		string screen = game.Run("wait 1");
 		Assert.InRange(AgentBehind(screen), 4, 6);
 
 		Obstacle(game, "Block", 5);
@@ -213,7 +239,7 @@ public class RunnerTests
 		Commands game = Play(data => data.SetSprint500(1));
 		Assert.Contains("SprintIcon: sprint500_active", game.Run("click SprintIcon"));
 		Obstacle(game, "Block", 10);
-		Assert.Contains("Father (idle)", game.Run("wait 1"));
+		Assert.Contains("Father (idle), sprint on", game.Run("wait 1"));
 		Assert.Equal(Config.SPEEDBOST_VELOCITY, Controller(game).sceneVelocity, 0);
 		Run(game, 12.5f);
 		Assert.InRange(Controller(game).distance, 500, 540);

@@ -35,7 +35,10 @@ public class StartTests
 		data.SetSoundLevel(0.3f);
 		data.SetDefaultCharacter(2);
 
-		string screen = NewGame(folder).Run("show");
+		// The start's print shows the native rater being started.
+		Commands game = NewGame(folder);
+		Assert.Contains("[android] com.sbstrm.appirater.Appirater.appLaunched", game.Screen());
+		string screen = game.Run("show");
 		Assert.StartsWith("screens: MainMenu\nbuttons: Play, Objectives, Stats, Upgrades, MoreCoins, Options\n", screen.Replace("\r", ""));
 		Assert.EndsWith("world: Granny (main screen), music MainMenuMusic at 0.8, sounds at 0.3", screen);
 	}
