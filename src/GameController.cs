@@ -569,6 +569,10 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			break;
 			
 		case (int)GameStateDouble.Estado_Pause:		
+			// A crash has its end or continue pending, and so has the extra life's countdown its
+			// resume: a pause would repeat them.
+			if(playerController.IsInvoking("Kill") || sceneState == (int)GameStateDouble.Estado_Continue_With_Extra_Life)
+				break;
 			backSceneState = sceneState;
 			sceneState = 4;
 			
@@ -1156,8 +1160,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 	}
 	
 	/// <summary>
-	/// The speed saved here is the one UnFreezeSceneVelocity restores. Freezing twice in a row
-	/// loses the original speed.
+	/// The speed saved here is the one UnFreezeSceneVelocity restores. A crash freezes it, so no
+	/// pause is let in before the crash is over.
 	/// </summary>
 	public void FreezeSceneVelocity()
 	{

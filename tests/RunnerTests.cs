@@ -198,8 +198,12 @@ public class RunnerTests
 	{
 		Commands game = Play(data => data.SetExtraLife(1));
 		Obstacle(game, "Wall", 5);
-		Assert.Contains("CountDown", game.Run("wait 2"));
+		// A pause after the crash or in the countdown is refused: it would resume the run again.
+		game.Run("wait 0.5");
+		game.Run("key escape");
+		Assert.Contains("CountDown", game.Run("wait 1.5"));
 		Assert.Equal(0, Data().GetExtraLife());
+		game.Run("click PauseButton");
 		string screen = game.Run("wait 3");
 		Assert.Contains("screens: ScorePanel", screen);
 		Assert.Contains("Father (idle)", screen);
