@@ -533,9 +533,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			//Save stats
 			persistentPlayerDataManager.SetHighestScore((int)scoreValue);
 			persistentPlayerDataManager.SetLongestRun((int)distance);			
-			persistentPlayerDataManager.SetTotalDistance((int)distance);
 			
-			// Coins collected during the run are paid out only when arriving straight from a run
+			// The run's coins and distance are credited only when arriving straight from a run
 			// or the ad flow. Returning from the end-game submenus must not credit them a second
 			// time.
 			if(backSceneState == (int)GameStateDouble.Estado_Corriendo 
@@ -547,6 +546,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 				persistentPlayerDataManager.AddMoonShineCash(moonShinesToken);
 				persistentPlayerDataManager.SetTotalMoonShinesCaught(moonShinesToken);
 				persistentPlayerDataManager.SetMostMoonShines(moonShinesToken);				
+				persistentPlayerDataManager.SetTotalDistance((int)distance);
 			}								
 			
 			endGameMenu.SetActive(true);

@@ -191,6 +191,9 @@ public class RunnerTests
 		Assert.Equal("1", Label(screen, "Moonshines"));
 		Assert.Equal(1, Data().GetMoonShineCash());
 		Assert.InRange(Data().GetLongestRun(), 40, 80);
+		game.Run("click Upgrades");
+		game.Run("click Back");
+		Assert.Equal(Data().GetLongestRun(), Data().GetTotalDistance());
 	}
 
 	[Fact]
