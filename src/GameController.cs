@@ -387,6 +387,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 			//Initial params
 			scoreValue = 0;
+			multiplier = persistentPlayerDataManager.GetMultiplier ();
 			// The best score is read once per run, so the in-run comparison in Update uses the
 			// value from before this run.
 			highestScore = persistentPlayerDataManager.GetHighestScore();

@@ -244,6 +244,8 @@ public class RunnerTests
 		Assert.Contains("Objective1: Run 500 m | Multiplier: 1X", screen);
 		Assert.Contains("Multiplier: 2X", game.Run("wait 2"));
 		Assert.Contains("screens: EndGameMenu", game.Run("click Next"));
+		game.Run("click PlayAgain");
+		Assert.Equal(2, Controller(game).multiplier);
 	}
 
 	[Fact]
