@@ -441,6 +441,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 			
 			distance = 0;
+			distancePanelNextTarget = 250;
 			
 			//Reset Moonshine bar
 			moonShineBarController.UpdateBar(0);

@@ -53,6 +53,12 @@ public class StartTests
 		Assert.True(Score(later) > Score(screen));
 		TrackTests.Play(game, 14.5f, "right");
 		Assert.Contains("DistancePanel: 250m", game.Run("show"));
+		// The next run's banners start again at 250 m.
+		game.Run("click PauseButton");
+		game.Run("click Restart");
+		game.Run("click Yes");
+		TrackTests.Play(game, 18.5f, "right");
+		Assert.Contains("DistancePanel: 250m", game.Run("show"));
 	}
 
 	[Fact]
