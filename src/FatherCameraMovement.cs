@@ -50,6 +50,7 @@ public class FatherCameraMovement : MonoBehaviour
 		    gameController.sceneState == 16 ||
 		    gameController.sceneState == 17 || 
 		    gameController.sceneState == 20 ||
+		    gameController.sceneState == 21 ||
 		    gameController.sceneState == 22 ||
 		    gameController.sceneState == 23)
 		{

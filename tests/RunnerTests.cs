@@ -206,6 +206,8 @@ public class RunnerTests
 		game.Run("key escape");
 		Assert.Contains("CountDown", game.Run("wait 1.5"));
 		Assert.Equal(0, Data().GetExtraLife());
+		Vector3 behind = game.scene.playerController.transform.position - GameObject.FindWithTag(Tags.fatherCamera).transform.position;
+		Assert.InRange(new Vector2(behind.x, behind.z).magnitude, 13, 15);
 		game.Run("click PauseButton");
 		string screen = game.Run("wait 3");
 		Assert.Contains("screens: ScorePanel", screen);
