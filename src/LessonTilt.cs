@@ -71,7 +71,7 @@ public class LessonTilt : SegmentGeneratedListener, Lesson
 	}
 
 	/// <summary>
-	/// Stays registered with the generator after finishing, so it keeps acting on every batch.
+	/// Its tutorial keeps it registered with the generator while the tutorial runs, finished or not.
 	/// </summary>
 	public void onSegmentsGenerated(List<MapSegment> segments)
 	{

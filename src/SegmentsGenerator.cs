@@ -76,6 +76,10 @@ public class SegmentsGenerator : MonoBehaviour {
 		segmentGeneratedListeners.Add(listener);
 	}
 
+	public void removeSegmentGeneratedListener(SegmentGeneratedListener listener) {
+		segmentGeneratedListeners.Remove(listener);
+	}
+
 	void Update() {
 		// The track follows the runner only while it runs.
 		if (gameController.sceneState != 2 && gameController.sceneState != 10) {

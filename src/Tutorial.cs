@@ -28,6 +28,7 @@ public class Tutorial : MonoBehaviour, GameEventReceiver {
 
 	public GameObject segmentsGeneratorGameObject;
 	private SegmentsGenerator segmentsGenerator;
+	private LessonTilt lessonTilt;
 
 	public GameObject itemsGeneratorGameObject;
 	private ItemsGeneratorScript itemsGenerator;
@@ -42,6 +43,7 @@ public class Tutorial : MonoBehaviour, GameEventReceiver {
 		// Needs an object tagged as the player controller in the scene at Awake.
 		playerController = GameObject.FindGameObjectWithTag(Tags.playerController).GetComponent<PlayerController>();
 		playerController.addListener(this);
+		segmentsGenerator = segmentsGeneratorGameObject.GetComponent<SegmentsGenerator>();
 	}
 
 	/// <summary>
@@ -71,8 +73,9 @@ public class Tutorial : MonoBehaviour, GameEventReceiver {
 		LessonTilt lessonTilt = new LessonTilt(this);
 		this.lessons.Enqueue(lessonTilt);
 
-		segmentsGenerator = segmentsGeneratorGameObject.GetComponent<SegmentsGenerator>();
-		// Each call adds another tilt listener to the generator.
+		// A restart calls this again without hiding the tutorial.
+		segmentsGenerator.removeSegmentGeneratedListener(this.lessonTilt);
+		this.lessonTilt = lessonTilt;
 		segmentsGenerator.addSegmentGeneratedListener(lessonTilt);
 
 		Lesson lessonFillUpMeter = new LessonFillUpMeter(this);
@@ -85,6 +88,12 @@ public class Tutorial : MonoBehaviour, GameEventReceiver {
 		this.hasFinished = false;
 
 		this.events.Clear();
+	}
+
+	// The tilt lesson's coins are this tutorial's only.
+	void OnDisable()
+	{
+		segmentsGenerator.removeSegmentGeneratedListener(this.lessonTilt);
 	}
 
 	public void pause()

@@ -77,6 +77,11 @@ public class TrackTests
 		Commands game = NewGame();
 		game.Run("click Play");
 		game.Run("wait 2");
+		// A restart starts the tutorial again: only the new start's tilt lesson lays coins.
+		game.Run("click PauseButton");
+		game.Run("click Restart");
+		game.Run("click Yes");
+		game.Run("wait 2");
 		var (segments, panels) = Play(game, 66, "right");
 
 		string[] kinds = segments.Select(s => Regex.Replace(s, @"^(forest|swamp|cave|town) ?", "")).ToArray();
@@ -90,7 +95,8 @@ public class TrackTests
 		foreach (string level in GameScene.levels)
 			Assert.Contains(segments, s => s.StartsWith(level));
 		string screen = game.Run("show");
-		Assert.Matches(@"Moonshines: [1-9]", screen);
+		// Five in the middle lane of each of the four damaged segments.
+		Assert.Matches(@"Moonshines: 20\b", screen);
 		// Segments left behind went back to their pools.
 		Assert.InRange(Engine.SceneObjects.Count(o => o.activeInHierarchy && o.tag == "Segment"), 6, 10);
 
@@ -102,6 +108,10 @@ public class TrackTests
 		Assert.DoesNotContain("turn right > forest T intersection", Map(random));
 		Assert.DoesNotContain("Swipe", random);
 		Assert.Matches(@"coins [1-9]", Map(random));
+		// No tilt lesson lays coins here: a damaged segment holds no more than a chain's five.
+		Play(game, 10, "right");
+		GameObject damaged = Engine.SceneObjects.First(o => o.activeInHierarchy && o.name.Contains("damaged long"));
+		Assert.InRange(Engine.SceneObjects.Count(o => o.activeInHierarchy && o.tag.StartsWith("Moonshine") && Vector3.Distance(o.transform.position, damaged.transform.position) < 20), 0, 5);
 	}
 
 	[Fact]
