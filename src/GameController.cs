@@ -387,6 +387,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 			//Initial params
 			scoreValue = 0;
+			multiplier = persistentPlayerDataManager.GetMultiplier ();
 			// The best score is read once per run, so the in-run comparison in Update uses the
 			// value from before this run.
 			highestScore = persistentPlayerDataManager.GetHighestScore();
@@ -440,6 +441,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 			
 			distance = 0;
+			distancePanelNextTarget = 250;
 			
 			//Reset Moonshine bar
 			moonShineBarController.UpdateBar(0);
@@ -533,9 +535,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			//Save stats
 			persistentPlayerDataManager.SetHighestScore((int)scoreValue);
 			persistentPlayerDataManager.SetLongestRun((int)distance);			
-			persistentPlayerDataManager.SetTotalDistance((int)distance);
 			
-			// Coins collected during the run are paid out only when arriving straight from a run
+			// The run's coins and distance are credited only when arriving straight from a run
 			// or the ad flow. Returning from the end-game submenus must not credit them a second
 			// time.
 			if(backSceneState == (int)GameStateDouble.Estado_Corriendo 
@@ -547,6 +548,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 				persistentPlayerDataManager.AddMoonShineCash(moonShinesToken);
 				persistentPlayerDataManager.SetTotalMoonShinesCaught(moonShinesToken);
 				persistentPlayerDataManager.SetMostMoonShines(moonShinesToken);				
+				persistentPlayerDataManager.SetTotalDistance((int)distance);
 			}								
 			
 			endGameMenu.SetActive(true);
@@ -569,6 +571,10 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			break;
 			
 		case (int)GameStateDouble.Estado_Pause:		
+			// A crash has its end or continue pending, and so has the extra life's countdown its
+			// resume: a pause would repeat them.
+			if(playerController.IsInvoking("Kill") || sceneState == (int)GameStateDouble.Estado_Continue_With_Extra_Life)
+				break;
 			backSceneState = sceneState;
 			sceneState = 4;
 			
@@ -1156,8 +1162,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 	}
 	
 	/// <summary>
-	/// The speed saved here is the one UnFreezeSceneVelocity restores. Freezing twice in a row
-	/// loses the original speed.
+	/// The speed saved here is the one UnFreezeSceneVelocity restores. A crash freezes it, so no
+	/// pause is let in before the crash is over.
 	/// </summary>
 	public void FreezeSceneVelocity()
 	{

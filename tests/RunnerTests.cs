@@ -217,6 +217,9 @@ public class RunnerTests
 		Assert.Equal("1", Label(screen, "Moonshines"));
 		Assert.Equal(1, Data().GetMoonShineCash());
 		Assert.InRange(Data().GetLongestRun(), 40, 80);
+		game.Run("click Upgrades");
+		game.Run("click Back");
+		Assert.Equal(Data().GetLongestRun(), Data().GetTotalDistance());
 	}
 
 	[Fact]
@@ -224,8 +227,14 @@ public class RunnerTests
 	{
 		Commands game = Play(data => data.SetExtraLife(1));
 		Obstacle(game, "Wall", 5);
-		Assert.Contains("CountDown", game.Run("wait 2"));
+		// A pause after the crash or in the countdown is refused: it would resume the run again.
+		game.Run("wait 0.5");
+		game.Run("key escape");
+		Assert.Contains("CountDown", game.Run("wait 1.5"));
 		Assert.Equal(0, Data().GetExtraLife());
+		Vector3 behind = game.scene.playerController.transform.position - GameObject.FindWithTag(Tags.fatherCamera).transform.position;
+		Assert.InRange(new Vector2(behind.x, behind.z).magnitude, 13, 15);
+		game.Run("click PauseButton");
 		string screen = game.Run("wait 3");
 		Assert.Contains("screens: ScorePanel", screen);
 		Assert.Contains("Father (idle)", screen);
@@ -263,6 +272,8 @@ public class RunnerTests
 		Assert.Contains("Objective1: Run 500 m | Multiplier: 1X", screen);
 		Assert.Contains("Multiplier: 2X", game.Run("wait 2"));
 		Assert.Contains("screens: EndGameMenu", game.Run("click Next"));
+		game.Run("click PlayAgain");
+		Assert.Equal(2, Controller(game).multiplier);
 	}
 
 	[Fact]
