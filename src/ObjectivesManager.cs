@@ -244,6 +244,7 @@ public class ObjectivesManager : MonoBehaviour, GameEventReceiver {
 		//reset all objectives booleans
 		for(int i=0;i< achievedList.Length;i++){
 			achievedList[i] = false;
+			upgradeAchievedList[i] = false;
 		}
 
 		bool newAchievementcheck = false;
@@ -505,8 +506,10 @@ public class ObjectivesManager : MonoBehaviour, GameEventReceiver {
 	//function that checks if some objective about upgrades has been accomplished
 	public bool IsUpgradeObjectiveAchieved(){
 
+		// The panel shows both lists, so both are cleared: it shows and pays this check's objectives only.
 		for(int i=0;i< upgradeAchievedList.Length;i++){
 			upgradeAchievedList[i] = false;
+			achievedList[i] = false;
 		}
 
 		// Counts how many of the four optional characters are active, from 0 to 4. This count
@@ -568,7 +571,7 @@ public class ObjectivesManager : MonoBehaviour, GameEventReceiver {
 	}
 
 	/// <summary>
-	/// Returns the live array, not a copy. The next IsObjectiveAchieved call clears and refills it.
+	/// Returns the live array, not a copy. The next IsObjectiveAchieved call clears and refills it; IsUpgradeObjectiveAchieved clears it.
 	/// </summary>
 	public bool[] ReturnAchievedList(){
 		return achievedList;

@@ -126,14 +126,22 @@ public class MenuTests
 	{
 		Commands game = WithMoonshines(1000);
 		Data().SetObjective(ParameterType.Objective1);
+		// Each screen shows only the objectives of the check before it: a run's, then the upgrade's.
+		Data().SetTotalMoonShinesCaught(500000);
+		Assert.Contains("labels: Objective32:", SocialTests.EndRun(game));
+		game.Run("click Next");
+		game.Run("click Menu");
 		game.Run("click Upgrades");
 		foreach (string powerUp in new[] { "Magnet", "Shield", "SpeedBoost", "MegaMoonshine" })
 			game.Run("click " + powerUp);
-		Assert.Contains("screens: ObjectivesEndGameMenu\nbuttons: Next\nlabels: Objective12: Upgrade every power-up once", game.Run("click MoonshinesValue").Replace("\r", ""));
+		Assert.Contains("screens: ObjectivesEndGameMenu\nbuttons: Next\nlabels: Objective12: Upgrade every power-up once | Multiplier", game.Run("click MoonshinesValue").Replace("\r", ""));
 		Assert.Contains("screens: UpgradesMenu", game.Run("click Next"));
 		game.Run("click Back");
 		string screen = game.Run("click Objectives");
-		Assert.Contains("labels: NextObjective2: Collect 100 moonshines in a run\npictures: ObjectiveAchieved1: achieved | ObjectiveAchieved12: achieved\n", screen.Replace("\r", ""));
+		Assert.Contains("labels: NextObjective2: Collect 100 moonshines in a run\npictures: ObjectiveAchieved1: achieved | ObjectiveAchieved12: achieved | ObjectiveAchieved32: achieved\n", screen.Replace("\r", ""));
+		game.Run("click Back");
+		Data().SetTotalDistance(1000000);
+		Assert.Matches("labels: Objective33: [^|]*\\| Multiplier", SocialTests.EndRun(game));
 	}
 
 	[Fact]

@@ -18,7 +18,7 @@ public class SocialTests
 
 	// Plays a run, as a player who takes the turns for so many seconds and then none: the runner
 	// dies at the next wall it meets, and the ad comes.
-	static string EndRun(Commands game, float seconds = 0)
+	internal static string EndRun(Commands game, float seconds = 0)
 	{
 		if (game.Run("click PlayAgain").StartsWith("no button"))
 			game.Run("click Play");
