@@ -110,9 +110,9 @@ public class ObjectivesEndGamePanelScript : MonoBehaviour, GameEventReceiver {
     void Update() {
         foreach (GameEvent gameEvent in this.events) {
             if (gameEvent.getType() == GameEventType.ObjectivesNextButtonClicked) {
-                // Cancelling stops any grants still pending. Only multipliers whose delay has
-                // already passed are kept when the player skips ahead.
-                CancelInvoke();
+                // Only the numbers still to come are cancelled: the grants still pending go on
+                // after the panel closes, since their objectives are already saved as achieved.
+                CancelInvoke("ShowNumber");
                 foreach (GameObject go in addAnimations) {
                     Destroy(go);
                 }

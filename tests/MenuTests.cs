@@ -126,7 +126,8 @@ public class MenuTests
 	{
 		Commands game = WithMoonshines(1000);
 		Data().SetObjective(ParameterType.Objective1);
-		// Each screen shows only the objectives of the check before it: a run's, then the upgrade's.
+		// Each objectives screen shows only its own check's objectives (a run's, then the upgrade's),
+		// and pays their +1 though Next is pressed at once.
 		Data().SetTotalMoonShinesCaught(500000);
 		Assert.Contains("labels: Objective32:", SocialTests.EndRun(game));
 		game.Run("click Next");
@@ -141,7 +142,7 @@ public class MenuTests
 		Assert.Contains("labels: NextObjective2: Collect 100 moonshines in a run\npictures: ObjectiveAchieved1: achieved | ObjectiveAchieved12: achieved | ObjectiveAchieved32: achieved\n", screen.Replace("\r", ""));
 		game.Run("click Back");
 		Data().SetTotalDistance(1000000);
-		Assert.Matches("labels: Objective33: [^|]*\\| Multiplier", SocialTests.EndRun(game));
+		Assert.Matches("labels: Objective33: [^|]*\\| Multiplier: 3X", SocialTests.EndRun(game));
 	}
 
 	[Fact]
