@@ -180,7 +180,6 @@ public class GetMoreCoinsMenuController : MonoBehaviour, GameEventReceiver {
 			menuPostingToFacebookSucceded.SetActive(false);
 			menuTimer = 0.0f;
 			state = MenuState.WaitingUserInput;
-			gameController.addFreeMoonshines();
 			labelMoonshinesForPostingToFacebook.text = "0";
 			persistentPlayerDataManager.setHasPostedFacebookMessage(true);
 			persistentPlayerDataManager.SaveData();
@@ -196,6 +195,7 @@ public class GetMoreCoinsMenuController : MonoBehaviour, GameEventReceiver {
 				state = MenuState.FacebookPostSuccessfull;
 				menuPostingToFacebookSucceded.SetActive(true);
 				menuTimer = 0.0f;
+				gameController.addFreeMoonshines();
 				labelMoonshinesForPostingToFacebook.text = "0";
 				persistentPlayerDataManager.setHasPostedFacebookMessage(true);
 				persistentPlayerDataManager.SaveData();

@@ -43,8 +43,10 @@ public class SocialTests
 		Assert.DoesNotContain("[twitter]", game.Run("click FollowUsOnTwitter"));
 
 		Assert.Contains("[facebook] publish permissions granted", game.Run("click PostToFacebook"));
-		Assert.Contains("PostingToFacebookSucceeded", game.Run("click PostToFacebook"));
-		Assert.Contains("Cash: 500 | TwitterMoonshines: 0 | FacebookMoonshines: 0", game.Run("wait 3"));
+		string posted = game.Run("click PostToFacebook");
+		Assert.Contains("PostingToFacebookSucceeded", posted);
+		Assert.Contains("Cash: 500 | TwitterMoonshines: 0 | FacebookMoonshines: 0", posted);
+		game.Run("wait 3");
 		string again = game.Run("click PostToFacebook");
 		Assert.DoesNotContain("[facebook]", again);
 		Assert.Contains("Cash: 500", again);
