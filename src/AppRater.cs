@@ -39,9 +39,6 @@ public class AppRater: MonoBehaviour
 		
 		if( numberOfLaunches >= launchCount && !userRequestedToNotBeAskedAgain && !userHasAlreadyRatedTheApp && timeSinceLastPrompt >= hoursBetweenPrompts )
 		{
-			// Marking the app as rated before showing the prompt makes this gated path show it at
-			// most once.
-			appRaterConfiguration.setUserHasAlreadyRatedTheApp( true );
 			appRaterConfiguration.setTimeOfLastPrompt( currentDateTime );
 			askForReview( title, message, appBundleID );
 		}
@@ -61,9 +58,16 @@ public class AppRater: MonoBehaviour
 	public void openAppStoreReviewPage( string appBundleID )
 	{
 		appRaterPopupController.gameObject.SetActive( false );
+		appRaterConfiguration.setUserHasAlreadyRatedTheApp( true );
 		Debug.Log( SystemInfo.operatingSystem );
 		// The value is opened as a URL, so it must be a full store address.
 		Application.OpenURL( appBundleID );
+	}
+	
+	public void doNotAskForReviewAgain()
+	{
+		appRaterPopupController.gameObject.SetActive( false );
+		appRaterConfiguration.setUserRequestedToNotBeAskedAgain( true );
 	}
 	
 	/// <summary>
@@ -125,6 +129,12 @@ public class AppRater: MonoBehaviour
 		public void setUserHasAlreadyRatedTheApp( bool userHasAlreadyRatedTheApp )
 		{
 			config[ ParameterType.UserHasAlreadyRatedTheApp ] = userHasAlreadyRatedTheApp;
+			save();
+		}
+		
+		public void setUserRequestedToNotBeAskedAgain( bool userRequestedToNotBeAskedAgain )
+		{
+			config[ ParameterType.UserRequestedToNotBeAskedAgain ] = userRequestedToNotBeAskedAgain;
 			save();
 		}
 		

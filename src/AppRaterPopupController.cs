@@ -58,7 +58,7 @@ public class AppRaterPopupController: MonoBehaviour, GameEventReceiver
 	
 	void Update()
 	{
-		// No thanks and remind later only hide the popup.
+		// Remind me later only hides the popup: it shows again on a launch past the hours between prompts.
 		foreach( GameEvent gameEvent in events )
 		{
 			if( gameEvent.getType() == GameEventType.RateItButtonPressed )
@@ -68,7 +68,7 @@ public class AppRaterPopupController: MonoBehaviour, GameEventReceiver
 			}
 			else if( gameEvent.getType() == GameEventType.RateItNoThanksButtonPressed )
 			{
-				gameObject.SetActive( false );
+				appRater.doNotAskForReviewAgain();
 			}
 			else if( gameEvent.getType() == GameEventType.RateItRemindMeLaterButtonPressed )
 			{

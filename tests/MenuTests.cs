@@ -27,8 +27,8 @@ public class MenuTests
 	[Fact]
 	public void RatingPopupShowsOnTheThirdLaunchAndGoesForGood()
 	{
-		string rated = NewFolder(), declined = NewFolder();
-		foreach (string folder in new[] { rated, declined })
+		string rated = NewFolder(), declined = NewFolder(), later = NewFolder();
+		foreach (string folder in new[] { rated, declined, later })
 		{
 			Assert.Contains("screens: MainMenu\n", new Commands(folder).Run("show").Replace("\r", ""));
 			new Commands(folder);
@@ -41,7 +41,16 @@ public class MenuTests
 
 		game = new Commands(declined);
 		Assert.Contains("screens: MainMenu\n", game.Run("click NoThanks").Replace("\r", ""));
-		Assert.Contains("screens: MainMenu\n", new Commands(declined).Run("show").Replace("\r", ""));
+		new Commands(later).Run("click RemindMeLater");
+		// A launch past the hours between prompts (the saved time of the last prompt, its first
+		// 8 bytes, put 25 hours back) asks again only after Remind me later.
+		foreach (string folder in new[] { rated, declined, later })
+		{
+			byte[] file = File.ReadAllBytes(Path.Combine(folder, "appRaterConfig.dat"));
+			BitConverter.GetBytes(DateTime.Now.AddHours(-25).ToBinary()).CopyTo(file, 0);
+			File.WriteAllBytes(Path.Combine(folder, "appRaterConfig.dat"), file);
+			Assert.Equal(folder == later, new Commands(folder).Run("show").Contains("AppRaterPopup"));
+		}
 	}
 
 	[Fact]
