@@ -828,8 +828,8 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 	
 	// Update is called once per frame
 	void Update () {
-		// Score, distance, milestone banners and Escape handling are processed only in the two
-		// running states. The ad states just poll their event lists.
+		// Score, distance and milestone banners are processed only in the two running states. The
+		// ad states just poll their event lists.
 		switch(sceneState)
 		{
 		case (int)GameStateDouble.Estado_Corriendo:
@@ -889,41 +889,6 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 				isHighScoreSurpassedInThisgame = true;
 			}
 								
-			if(Input.GetKeyDown(KeyCode.Escape)) {
-                // Only the running cases of this inner switch can match, because the outer switch
-                // already limits sceneState to the two running states.
-                switch(sceneState)
-                {
-				case (int)GameStateDouble.Estado_Cinematica:
-				case (int)GameStateDouble.Estado_Countdown_After_Pause:
-					break;
-				case (int)GameStateDouble.Estado_MainScreen:
-					Application.Quit();
-					break;
-				case (int)GameStateDouble.Estado_FinCorrida:
-					SetSceneState((int)GameStateDouble.Estado_MainScreen);
-					break;
-				case (int)GameStateDouble.Estado_Corriendo:
-				case (int)GameStateDouble.Estado_Corriendo_After_Pause:
-					SetSceneState((int)GameStateDouble.Estado_Pause);
-					break;
-				case (int)GameStateDouble.Estado_Pause:
-					SetSceneState((int)GameStateDouble.Estado_Countdown_After_Pause);
-					break;
-				case (int)GameStateDouble.Estado_Comprar_Upgrades:
-					SetSceneState((int)GameStateDouble.Estado_FinCorrida);
-					break;
-				case (int)GameStateDouble.Estado_More_Coins_From_Gameover:
-					if(backSceneState == (int)GameStateDouble.Estado_Comprar_Upgrades)
-						SetSceneState((int)GameStateDouble.Estado_Comprar_Upgrades);
-					else
-						SetSceneState((int)GameStateDouble.Estado_FinCorrida);
-					break;
-                default:
-					SetSceneState(backSceneState);
-					break;
-                }
-            }
 			break;
 			
 		case (int)GameStateDouble.Estado_Continue_With_Extra_Life:
@@ -937,6 +902,42 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			handleShowingRemoveAdsMenu();
 			break;
 		}
+		
+		if(Input.GetKeyDown(KeyCode.Escape)) {
+            // Read in every state: each case is Back's answer on that screen (none in the cinematic
+            // and the countdown), and the default goes back to the screen before.
+            switch(sceneState)
+            {
+			case (int)GameStateDouble.Estado_Cinematica:
+			case (int)GameStateDouble.Estado_Countdown_After_Pause:
+				break;
+			case (int)GameStateDouble.Estado_MainScreen:
+				Application.Quit();
+				break;
+			case (int)GameStateDouble.Estado_FinCorrida:
+				SetSceneState((int)GameStateDouble.Estado_MainScreen);
+				break;
+			case (int)GameStateDouble.Estado_Corriendo:
+			case (int)GameStateDouble.Estado_Corriendo_After_Pause:
+				SetSceneState((int)GameStateDouble.Estado_Pause);
+				break;
+			case (int)GameStateDouble.Estado_Pause:
+				SetSceneState((int)GameStateDouble.Estado_Countdown_After_Pause);
+				break;
+			case (int)GameStateDouble.Estado_Comprar_Upgrades:
+				SetSceneState((int)GameStateDouble.Estado_FinCorrida);
+				break;
+			case (int)GameStateDouble.Estado_More_Coins_From_Gameover:
+				if(backSceneState == (int)GameStateDouble.Estado_Comprar_Upgrades)
+					SetSceneState((int)GameStateDouble.Estado_Comprar_Upgrades);
+				else
+					SetSceneState((int)GameStateDouble.Estado_FinCorrida);
+				break;
+            default:
+				SetSceneState(backSceneState);
+				break;
+            }
+        }
 	}
 	
 	/// <summary>

@@ -67,6 +67,7 @@ public class StartTests
 		Assert.Contains("ScorePanel", running);
 		Assert.True(Score(game.Run("wait 1")) > Score(running));
 		Assert.Contains("screens: PauseMenu", game.Run("key escape"));
+		Assert.Contains("screens: CountDown", game.Run("key escape"));
 	}
 
 	[Fact]
