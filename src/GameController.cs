@@ -905,11 +905,12 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 		
 		if(Input.GetKeyDown(KeyCode.Escape)) {
             // Read in every state: each case is Back's answer on that screen (none in the cinematic
-            // and the countdown), and the default goes back to the screen before.
+            // and the countdowns), and the default goes back to the screen before.
             switch(sceneState)
             {
 			case (int)GameStateDouble.Estado_Cinematica:
 			case (int)GameStateDouble.Estado_Countdown_After_Pause:
+			case (int)GameStateDouble.Estado_Continue_With_Extra_Life:
 				break;
 			case (int)GameStateDouble.Estado_MainScreen:
 				Application.Quit();
