@@ -622,9 +622,9 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			break;
 			
 		case (int)GameStateDouble.Estado_Upgrades:			
-			// Upgrades opened from the coin shop return to the main screen rather than the shop,
-			// so Escape or back does not bounce between the two.
-			if(sceneState == (int)GameStateDouble.Estado_MasCoins)
+			// Upgrades opened from the coin shop or the objectives screen return to the main screen
+			// rather than to those, so Escape or back does not bounce between the two.
+			if(sceneState == (int)GameStateDouble.Estado_MasCoins || sceneState == (int)GameStateDouble.Estado_Descansar)
 				backSceneState = (int)GameStateDouble.Estado_MainScreen;
 			else
 				backSceneState = sceneState;
