@@ -27,8 +27,8 @@ public class MenuTests
 	[Fact]
 	public void RatingPopupShowsOnTheThirdLaunchAndGoesForGood()
 	{
-		string rated = NewFolder(), declined = NewFolder();
-		foreach (string folder in new[] { rated, declined })
+		string rated = NewFolder(), declined = NewFolder(), later = NewFolder();
+		foreach (string folder in new[] { rated, declined, later })
 		{
 			Assert.Contains("screens: MainMenu\n", new Commands(folder).Run("show").Replace("\r", ""));
 			new Commands(folder);
@@ -41,7 +41,16 @@ public class MenuTests
 
 		game = new Commands(declined);
 		Assert.Contains("screens: MainMenu\n", game.Run("click NoThanks").Replace("\r", ""));
-		Assert.Contains("screens: MainMenu\n", new Commands(declined).Run("show").Replace("\r", ""));
+		new Commands(later).Run("click RemindMeLater");
+		// A launch past the hours between prompts (the saved time of the last prompt, its first
+		// 8 bytes, put 25 hours back) asks again only after Remind me later.
+		foreach (string folder in new[] { rated, declined, later })
+		{
+			byte[] file = File.ReadAllBytes(Path.Combine(folder, "appRaterConfig.dat"));
+			BitConverter.GetBytes(DateTime.Now.AddHours(-25).ToBinary()).CopyTo(file, 0);
+			File.WriteAllBytes(Path.Combine(folder, "appRaterConfig.dat"), file);
+			Assert.Equal(folder == later, new Commands(folder).Run("show").Contains("AppRaterPopup"));
+		}
 	}
 
 	[Fact]
@@ -126,14 +135,23 @@ public class MenuTests
 	{
 		Commands game = WithMoonshines(1000);
 		Data().SetObjective(ParameterType.Objective1);
+		// Each objectives screen shows only its own check's objectives (a run's, then the upgrade's),
+		// and pays their +1 though Next is pressed at once.
+		Data().SetTotalMoonShinesCaught(500000);
+		Assert.Contains("labels: Objective32:", SocialTests.EndRun(game));
+		game.Run("click Next");
+		game.Run("click Menu");
 		game.Run("click Upgrades");
 		foreach (string powerUp in new[] { "Magnet", "Shield", "SpeedBoost", "MegaMoonshine" })
 			game.Run("click " + powerUp);
-		Assert.Contains("screens: ObjectivesEndGameMenu\nbuttons: Next\nlabels: Objective12: Upgrade every power-up once", game.Run("click MoonshinesValue").Replace("\r", ""));
+		Assert.Contains("screens: ObjectivesEndGameMenu\nbuttons: Next\nlabels: Objective12: Upgrade every power-up once | Multiplier", game.Run("click MoonshinesValue").Replace("\r", ""));
 		Assert.Contains("screens: UpgradesMenu", game.Run("click Next"));
 		game.Run("click Back");
 		string screen = game.Run("click Objectives");
-		Assert.Contains("labels: NextObjective2: Collect 100 moonshines in a run\npictures: ObjectiveAchieved1: achieved | ObjectiveAchieved12: achieved\n", screen.Replace("\r", ""));
+		Assert.Contains("labels: NextObjective2: Collect 100 moonshines in a run\npictures: ObjectiveAchieved1: achieved | ObjectiveAchieved12: achieved | ObjectiveAchieved32: achieved\n", screen.Replace("\r", ""));
+		game.Run("click Back");
+		Data().SetTotalDistance(1000000);
+		Assert.Matches("labels: Objective33: [^|]*\\| Multiplier: 3X", SocialTests.EndRun(game));
 	}
 
 	[Fact]

@@ -18,7 +18,7 @@ public class SocialTests
 
 	// Plays a run, as a player who takes the turns for so many seconds and then none: the runner
 	// dies at the next wall it meets, and the ad comes.
-	static string EndRun(Commands game, float seconds = 0)
+	internal static string EndRun(Commands game, float seconds = 0)
 	{
 		if (game.Run("click PlayAgain").StartsWith("no button"))
 			game.Run("click Play");
@@ -43,8 +43,10 @@ public class SocialTests
 		Assert.DoesNotContain("[twitter]", game.Run("click FollowUsOnTwitter"));
 
 		Assert.Contains("[facebook] publish permissions granted", game.Run("click PostToFacebook"));
-		Assert.Contains("PostingToFacebookSucceeded", game.Run("click PostToFacebook"));
-		Assert.Contains("Cash: 500 | TwitterMoonshines: 0 | FacebookMoonshines: 0", game.Run("wait 3"));
+		string posted = game.Run("click PostToFacebook");
+		Assert.Contains("PostingToFacebookSucceeded", posted);
+		Assert.Contains("Cash: 500 | TwitterMoonshines: 0 | FacebookMoonshines: 0", posted);
+		game.Run("wait 3");
 		string again = game.Run("click PostToFacebook");
 		Assert.DoesNotContain("[facebook]", again);
 		Assert.Contains("Cash: 500", again);
