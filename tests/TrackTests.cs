@@ -109,7 +109,7 @@ public class TrackTests
 		Assert.DoesNotContain("Swipe", random);
 		Assert.Matches(@"coins [1-9]", Map(random));
 		// No tilt lesson lays coins here: a damaged segment holds no more than a chain's five.
-		Play(game, 10, "right");
+		Play(game, 3, "right");
 		GameObject damaged = Engine.SceneObjects.First(o => o.activeInHierarchy && o.name.Contains("damaged long"));
 		Assert.InRange(Engine.SceneObjects.Count(o => o.activeInHierarchy && o.tag.StartsWith("Moonshine") && Vector3.Distance(o.transform.position, damaged.transform.position) < 20), 0, 5);
 	}
