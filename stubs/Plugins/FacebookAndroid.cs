@@ -6,15 +6,11 @@ using UnityEngine;
 
 public enum FacebookSessionLoginBehavior
 {
-	SSO_WITH_FALLBACK,
 	SUPPRESS_SSO
 }
 
 public enum FacebookSessionDefaultAudience
 {
-	NONE,
-	ONLY_ME,
-	FRIENDS,
 	EVERYONE
 }
 

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum RuntimePlatform { OSXEditor = 0, Android = 11 }
 
 	public static class Application
 	{
@@ -79,8 +79,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);
-		public static void LogWarning(object message) => Console.WriteLine(message);
-		public static void LogError(object message) => Console.WriteLine(message);
 	}
 
 	public delegate void AndroidJavaRunnable();
@@ -101,22 +99,9 @@ namespace UnityEngine
 			if (methodName == "runOnUiThread" && args.Length > 0 && args[0] is AndroidJavaRunnable run) run();
 		}
 
-		public T Call<T>(string methodName, params object[] args)
-		{
-			Print(methodName, args);
-			return Stand<T>(methodName);
-		}
-
 		public void CallStatic(string methodName, params object[] args) => Print(methodName, args);
-		public T CallStatic<T>(string methodName, params object[] args)
-		{
-			Print(methodName, args);
-			return Stand<T>(methodName);
-		}
 
 		public T GetStatic<T>(string fieldName) => Stand<T>(fieldName);
-		public T Get<T>(string fieldName) => Stand<T>(fieldName);
-		public void Set<T>(string fieldName, T value) => Print("set " + fieldName, new object[] { value });
 
 		// An object answer is another stand-in object; any other answer is the default.
 		T Stand<T>(string member) => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + member) : default;

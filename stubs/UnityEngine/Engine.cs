@@ -353,8 +353,8 @@ namespace UnityEngine
 
 		static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
-		// Unity serialises public and [SerializeField] fields of serialisable types; the stand-in's own
-		// components copy all their fields but [NonSerialized] ones.
+		// Unity serialises public fields of serialisable types; the stand-in's own components copy
+		// all their fields but [NonSerialized] ones.
 		static FieldInfo[] SerialisedFields(Type type)
 		{
 			if (fieldCache.TryGetValue(type, out var found)) return found;
@@ -365,7 +365,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsNotSerialized) continue;
-					if (!own && (f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !Serialisable(f.FieldType))) continue;
+					if (!own && (f.IsInitOnly || !f.IsPublic || !Serialisable(f.FieldType))) continue;
 					list.Add(f);
 				}
 			}
@@ -378,18 +378,16 @@ namespace UnityEngine
 			if (t.IsArray) return t.GetArrayRank() == 1 && !t.GetElementType().IsArray && Serialisable(t.GetElementType());
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 				return !t.GetGenericArguments()[0].IsArray && Serialisable(t.GetGenericArguments()[0]);
-			if (t.Assembly == typeof(Object).Assembly) return t.IsValueType;
-			if (t.Assembly == typeof(object).Assembly || t.IsGenericType || t.IsAbstract || t.IsInterface) return false;
-			return t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t);
+			return t.Assembly == typeof(Object).Assembly && t.IsValueType;
 		}
 
-		static void CopyFields(object from, object to, Dictionary<Object, Object> map, int depth = 0)
+		static void CopyFields(object from, object to, Dictionary<Object, Object> map)
 		{
 			foreach (var f in SerialisedFields(from.GetType()))
-				f.SetValue(to, CopyValue(f.GetValue(from), map, depth));
+				f.SetValue(to, CopyValue(f.GetValue(from), map));
 		}
 
-		static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+		static object CopyValue(object v, Dictionary<Object, Object> map)
 		{
 			switch (v)
 			{
@@ -398,21 +396,14 @@ namespace UnityEngine
 				case string _: return v;
 				case Array a:
 					var arr = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-					for (int i = 0; i < a.Length; i++) arr.SetValue(CopyValue(a.GetValue(i), map, depth), i);
+					for (int i = 0; i < a.Length; i++) arr.SetValue(CopyValue(a.GetValue(i), map), i);
 					return arr;
 				case IList l when v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>):
 					var list = (IList)Activator.CreateInstance(v.GetType());
-					foreach (var e in l) list.Add(CopyValue(e, map, depth));
+					foreach (var e in l) list.Add(CopyValue(e, map));
 					return list;
 			}
-			Type t = v.GetType();
-			if (t.IsValueType || t.Assembly == typeof(Object).Assembly || !Serialisable(t) || depth > 7) return v;
-			// A [Serializable] class is held by value in Unity: the copy gets its own.
-			object copy = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
-				? Activator.CreateInstance(t, true)
-				: System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
-			CopyFields(v, copy, map, depth + 1);
-			return copy;
+			return v;
 		}
 	}
 }

@@ -6,14 +6,12 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public struct Touch
 	{
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int fingerId { get; set; }
 	}
 
 	public static class Input
@@ -54,7 +52,6 @@ namespace UnityEngine
 		static System.Random rng = new System.Random();
 
 		public static void InitState(int seed) => rng = new System.Random(seed);
-		public static float value => (float)rng.NextDouble();
 		// Max exclusive for ints, inclusive for floats, as in Unity.
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + (float)(rng.Next(0x1000001) / (double)0x1000000) * (max - min);

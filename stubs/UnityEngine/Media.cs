@@ -5,17 +5,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-
 	public class AnimationState
 	{
 		public string name;
 		public float speed = 1;
 		public int layer;
 		public float time;
-		public float weight;
 		public bool enabled;
-		public WrapMode wrapMode;
 		public readonly List<Transform> mixingTransforms = new List<Transform>();
 
 		public void AddMixingTransform(Transform mix) => AddMixingTransform(mix, true);
@@ -51,18 +47,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (var s in states.Values)
-					if (s.enabled) return true;
-				return false;
-			}
-		}
-
-		public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
-
 		public bool Play(string name)
 		{
 			AnimationState st = this[name];
@@ -70,7 +54,6 @@ namespace UnityEngine
 				if (s.layer == st.layer) s.enabled = false;
 			st.enabled = true;
 			st.time = 0;
-			st.weight = 1;
 			played = name;
 			playedAt = Time.time;
 			queued = null;
@@ -99,13 +82,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Object { }
-
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1;
-		public bool loop;
-		public AudioClip clip;
 		[NonSerialized] bool playing;
 
 		public bool isPlaying => playing;
@@ -130,7 +109,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		public Color color = Color.white;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
 		public Material() { }
@@ -138,13 +116,10 @@ namespace UnityEngine
 		{
 			name = source.name;
 			mainTexture = source.mainTexture;
-			color = source.color;
 			offsets = new Dictionary<string, Vector2>(source.offsets);
 		}
 
 		public void SetTextureOffset(string propertyName, Vector2 offset) => offsets[propertyName] = offset;
-		public Vector2 GetTextureOffset(string propertyName) => offsets.TryGetValue(propertyName, out var o) ? o : Vector2.zero;
-		public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
 	}
 
 	public class Renderer : Component
@@ -176,16 +151,6 @@ namespace UnityEngine
 				return (Material[])sharedMaterials.Clone();
 			}
 			set => sharedMaterials = (Material[])value.Clone();
-		}
-
-		public Material material
-		{
-			get
-			{
-				Material[] all = materials;
-				return all.Length > 0 ? all[0] : null;
-			}
-			set => sharedMaterial = value;
 		}
 	}
 

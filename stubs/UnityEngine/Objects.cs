@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model: Object, GameObject, Component, Behaviour,
-// MonoBehaviour and the attributes scripts put on fields. Messages and the frame are in Engine.cs.
+// MonoBehaviour. Messages and the frame are in Engine.cs.
 using System;
 using System.Collections.Generic;
 
@@ -13,13 +13,11 @@ namespace UnityEngine
 		string objectName = "";
 
 		public virtual string name { get => objectName; set => objectName = value; }
-		public int GetInstanceID() => id;
 
 		public static Object Instantiate(Object original) => Engine.Clone(original, false, default, default);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, true, position, rotation);
 		public static void Destroy(Object obj) => Engine.Destroy(obj, 0);
 		public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
-		public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
 
 		internal Object ShallowCopy() => (Object)MemberwiseClone();
 
@@ -121,9 +119,7 @@ namespace UnityEngine
 				if (includeInactive || child.go.active) child.go.Collect(list, includeInactive);
 		}
 
-		public bool CompareTag(string t) => tag == t;
 		public void SendMessage(string methodName) => Engine.SendToAll(this, methodName, null, false);
-		public void SendMessage(string methodName, object value) => Engine.SendToAll(this, methodName, value, true);
 
 		public Animation animation => GetComponent<Animation>();
 		public AudioSource audio => GetComponent<AudioSource>();
@@ -180,9 +176,7 @@ namespace UnityEngine
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-		public bool CompareTag(string t) => go.tag == t;
 		public void SendMessage(string methodName) => go.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
 
 		public Animation animation => go.animation;
 		public AudioSource audio => go.audio;
@@ -219,27 +213,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => ReferenceEquals(i.target, this));
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => ReferenceEquals(i.target, this) && i.method == methodName);
-		public bool IsInvoking() => Engine.invokes.Exists(i => ReferenceEquals(i.target, this));
 		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => ReferenceEquals(i.target, this) && i.method == methodName);
-
-		public static void print(object message) => Debug.Log(message);
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public RequireComponent(Type type) { }
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class AddComponentMenu : Attribute
-	{
-		public AddComponentMenu(string menuName) { }
 	}
 }

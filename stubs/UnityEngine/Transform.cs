@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine's Transform: a real hierarchy with local and world pose.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -28,7 +27,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
 		// World scale without the skew that rotated non-uniform parents give.
 		public Vector3 lossyScale => parentT is null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
@@ -69,7 +67,6 @@ namespace UnityEngine
 
 		static float Div(float a, float b) => b == 0 ? 0 : a / b;
 
-		public Transform root => parentT is null ? this : parentT.root;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
@@ -88,13 +85,6 @@ namespace UnityEngine
 		}
 		public Transform FindChild(string name) => Find(name);
 
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; !(t is null); t = t.parentT)
-				if (ReferenceEquals(t, p)) return true;
-			return false;
-		}
-
 		public Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 local = localPosition + localRotation * Vector3.Scale(localScale, p);
@@ -109,22 +99,15 @@ namespace UnityEngine
 		}
 
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-
-		public void Translate(Vector3 translation) => position += rotation * translation;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 
 		public void Rotate(Vector3 eulerAngles) => localRotation = localRotation * Quaternion.Euler(eulerAngles);
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
 		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-		public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
 			Vector3 d = worldPosition - position;
 			if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp);
 		}
-
-		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 	}
 }
