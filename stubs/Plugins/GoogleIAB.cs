@@ -17,7 +17,7 @@ public class GoogleIAB
 	public static void purchaseProduct(string sku)
 	{
 		Debug.Log("[billing] purchase of " + sku + " asked");
-		PluginManager.get<GoogleIABManager>().purchase(sku, paid);
+		PluginManager.get<GoogleIABManager>().purchase(sku);
 	}
 
 	public static void queryInventory(string[] skus)
@@ -44,8 +44,9 @@ public class GoogleIABManager : PluginManager
 		});
 	}
 
-	public void purchase(string sku, bool paid)
+	public void purchase(string sku)
 	{
+		bool paid = GoogleIAB.paid;
 		answerNextFrame(delegate {
 			Debug.Log("[billing] purchase of " + sku + (paid ? " paid" : " not paid"));
 			if (paid && purchaseSucceededEvent != null)
