@@ -1,8 +1,8 @@
 /*
- * Builds the agent's state machine, advances it every frame, and sends jump, slide, run and return
- * requests to two animation components: this object's and the agent model's. Events added through
- * addEvent wait in a public list until the idle or cinematic state reads and clears it during its
- * update.
+ * Builds the agent's state machine, advances it every frame, moves the agent behind the runner
+ * (follow), and sends jump, slide, run and return requests to two animation components: this
+ * object's and the agent model's. Events added through addEvent wait in a public list until the
+ * current state (idle, cinematic or running) reads and clears it during its update.
  */
 using UnityEngine;
 using System.Collections.Generic;

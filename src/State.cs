@@ -1,7 +1,6 @@
 /*
  * A state of a StateMachine, registered under its name when made. ini runs on the first entry,
- * reini on every entry, update each frame while current, reend on every exit and end when the
- * machine is done with it.
+ * reini on every entry, update each frame while current and reend on every exit. Nothing calls end.
  */
 public abstract class State {
 
