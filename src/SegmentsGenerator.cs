@@ -87,7 +87,8 @@ public class SegmentsGenerator : MonoBehaviour {
 
 	void Update() {
 		// The track follows the runner only while it runs.
-		if (gameController.sceneState != 2 && gameController.sceneState != 10) {
+		if (gameController.sceneState != (int)GameStateDouble.Estado_Corriendo &&
+		    gameController.sceneState != (int)GameStateDouble.Estado_Corriendo_After_Pause) {
 			return;
 		}
 
@@ -233,7 +234,7 @@ public class SegmentsGenerator : MonoBehaviour {
 		if (draw < 4) {
 			return StraightSegmentType();
 		}
-		MapSegmentType segmentType = (MapSegmentType)Random.Range((int)MapSegmentType.SegmentSlideOnly, 24);
+		MapSegmentType segmentType = (MapSegmentType)Random.Range((int)MapSegmentType.SegmentSlideOnly, (int)MapSegmentType.SegmentBridge + 1);
 		if (segmentType == MapSegmentType.SegmentLeftSideDamagedLongEnd) {
 			return MapSegmentType.SegmentLeftSideDamagedLongStart;
 		}
