@@ -146,7 +146,7 @@ public class MenuTests
 			game.Run("click " + powerUp);
 		Assert.Contains("screens: ObjectivesEndGameMenu\nbuttons: Next\nlabels: Objective12: Upgrade every power-up once | Multiplier", game.Run("click MoonshinesValue").Replace("\r", ""));
 		Assert.Contains("screens: UpgradesMenu", game.Run("click Next"));
-		game.Run("click Back");
+		Assert.Contains("screens: MainMenu", game.Run("key escape"));
 		string screen = game.Run("click Objectives");
 		Assert.Contains("labels: NextObjective2: Collect 100 moonshines in a run\npictures: ObjectiveAchieved1: achieved | ObjectiveAchieved12: achieved | ObjectiveAchieved32: achieved\n", screen.Replace("\r", ""));
 		game.Run("click Back");

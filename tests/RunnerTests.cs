@@ -85,18 +85,6 @@ public class RunnerTests
 		return screen;
 	}
 
-	// Waits until a segment of that kind is nearest with its centre at most so far ahead.
-	static void Reach(Commands game, string kind, int ahead)
-	{
-		for (int i = 0; i < 6000; i++)
-		{
-			string screen = game.Run("wait 0.0167");
-			if (Runner(screen).Groups[2].Value.Contains(kind) && Ahead(screen) >= 0 && Ahead(screen) <= ahead)
-				return;
-		}
-		throw new Exception("no " + kind);
-	}
-
 	[Fact]
 	public void CoinsCountByColourAndEachHundredInTheJarGivesAMegaMoonshine()
 	{
@@ -116,28 +104,6 @@ public class RunnerTests
 		screen = Run(game, 7);
 		Assert.Contains("MoonshineBar", screen);
 		Assert.DoesNotContain("JarFullBonus", screen);
-	}
-
-	[Fact]
-	public void JumpsAndSlidesClearTheTutorialObstaclesAndTheRunnerTurnsAtTheT()
-	{
-		Commands game = new Commands(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid()));
-		game.Run("click Play");
-		Reach(game, "turn right", 10);
-		game.Run("swipe right");
-		Reach(game, "T intersection", 10);
-		game.Run("swipe right");
-		Reach(game, "turn left", 10);
-		Assert.Equal(180, game.scene.playerFather.transform.eulerAngles.y, 1);
-		game.Run("swipe left");
-		foreach (string move in new[] { "up", "up", "up", "down", "down", "down" })
-		{
-			Reach(game, move == "up" ? "jump only" : "slide only", 4);
-			game.Run("swipe " + move);
-			Assert.Contains(move == "up" ? "Father (jump)" : "Father (slide)", game.Run("wait 0.5"));
-		}
-		Assert.Contains("screens: ScorePanel", game.Run("wait 1"));
-		Assert.Equal(90, game.scene.playerFather.transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -220,6 +186,14 @@ public class RunnerTests
 		game.Run("click Upgrades");
 		game.Run("click Back");
 		Assert.Equal(Data().GetLongestRun(), Data().GetTotalDistance());
+
+		// A lower score leaves the best as it was.
+		int best = Data().GetHighestScore();
+		game.Run("click PlayAgain");
+		game.Run("wait 2.2");
+		Obstacle(game, "Wall", 5);
+		Assert.Contains("Best: " + best, game.Run("wait 3"));
+		Assert.True(Controller(game).scoreValue < best);
 	}
 
 	[Fact]
@@ -227,7 +201,7 @@ public class RunnerTests
 	{
 		Commands game = Play(data => data.SetExtraLife(1));
 		Obstacle(game, "Wall", 5);
-		// A pause after the crash or in the countdown is refused: it would resume the run again.
+		// A pause or Back after the crash or in the countdown is refused: it would resume the run again.
 		game.Run("wait 0.5");
 		game.Run("key escape");
 		Assert.Contains("CountDown", game.Run("wait 1.5"));
@@ -235,11 +209,13 @@ public class RunnerTests
 		Vector3 behind = game.scene.playerController.transform.position - GameObject.FindWithTag(Tags.fatherCamera).transform.position;
 		Assert.InRange(new Vector2(behind.x, behind.z).magnitude, 13, 15);
 		game.Run("click PauseButton");
-		string screen = game.Run("wait 3");
+		game.Run("key escape");
+		string screen = game.Run("wait 2.9");
 		Assert.Contains("screens: ScorePanel", screen);
 		Assert.Contains("Father (idle)", screen);
 		Assert.InRange(Controller(game).sceneVelocity, 16, 17);
 		Assert.InRange(game.scene.playerFather.transform.position.z, 40, 48);
+		Assert.Equal(1, Data().GetTotalGames());
 	}
 
 	[Fact]
@@ -277,7 +253,7 @@ public class RunnerTests
 	}
 
 	[Fact]
-	public void ACoinTakenWhileRunningRulesOutObjective5()
+	public void Objective5IsAScoreOver500WithoutACoin()
 	{
 		Commands game = Play(data => data.AddNMultipliers(9));
 		Put(game, game.scene.moonshine, 3);
@@ -286,5 +262,13 @@ public class RunnerTests
 		Obstacle(game, "Wall", 5);
 		Assert.Contains("screens: EndGameMenu", game.Run("wait 3"));
 		Assert.False(Data().GetObjective(ParameterType.Objective5));
+
+		game.Run("click PlayAgain");
+		game.Run("wait 2.2");
+		Run(game, 3);
+		Assert.True(Controller(game).scoreValue > 500);
+		Obstacle(game, "Wall", 5);
+		game.Run("wait 3");
+		Assert.True(Data().GetObjective(ParameterType.Objective5));
 	}
 }

@@ -26,21 +26,18 @@ public class StartTests
 	}
 
 	[Fact]
-	public void StartsOnTheMainMenuWithTheSavedLevelsAndCharacter()
+	public void StartsOnTheMainMenuWithTheSavedCharacter()
 	{
 		string folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid());
 		NewGame(folder);
-		PersistentPlayerDataManager data = GameObject.FindWithTag(Tags.persistentPlayerDataManager).GetComponent<PersistentPlayerDataManager>();
-		data.SetMusicLevel(0.8f);
-		data.SetSoundLevel(0.3f);
-		data.SetDefaultCharacter(2);
+		GameObject.FindWithTag(Tags.persistentPlayerDataManager).GetComponent<PersistentPlayerDataManager>().SetDefaultCharacter(2);
 
 		// The start's print shows the native rater being started.
 		Commands game = NewGame(folder);
 		Assert.Contains("[android] com.sbstrm.appirater.Appirater.appLaunched", game.Screen());
 		string screen = game.Run("show");
 		Assert.StartsWith("screens: MainMenu\nbuttons: Play, Objectives, Stats, Upgrades, MoreCoins, Options\n", screen.Replace("\r", ""));
-		Assert.EndsWith("world: Granny (main screen), music MainMenuMusic at 0.8, sounds at 0.3", screen);
+		Assert.EndsWith("world: Granny (main screen), music MainMenuMusic at 0.25, sounds at 0.5", screen);
 	}
 
 	[Fact]

@@ -26,7 +26,7 @@ public class TrackTests
 
 	// Plays as a player who turns where the track turns (at a T intersection to the given side),
 	// and jumps or slides a few units before an obstacle. Gives the segments run over and the
-	// tutorial panels shown, each once in a row.
+	// tutorial panels shown, each once in a row, with "trip" where the runner tripped.
 	internal static (List<string> segments, List<string> panels) Play(Commands game, float seconds, string tSide)
 	{
 		var segments = new List<string>();
@@ -36,7 +36,8 @@ public class TrackTests
 		for (int i = 0; i < seconds * 10; i++)
 		{
 			string screen = game.Run("wait 0.1");
-			foreach (string panel in Regex.Match(screen, "screens: (.*)").Groups[1].Value.Split(", ").Where(p => p.StartsWith("Swipe") || p.StartsWith("Tap") || p.StartsWith("Tilt") || p.StartsWith("Fill") || p.EndsWith("DonePanel") || p.StartsWith("Congratulations")))
+			var shown = Regex.Match(screen, "screens: (.*)").Groups[1].Value.Split(", ").Where(p => p.StartsWith("Swipe") || p.StartsWith("Tap") || p.StartsWith("Tilt") || p.StartsWith("Fill") || p.EndsWith("DonePanel") || p.StartsWith("Congratulations"));
+			foreach (string panel in screen.Contains("(trip)") ? shown.Append("trip") : shown)
 				if (panels.Count == 0 || panels[panels.Count - 1] != panel)
 					panels.Add(panel);
 			GameObject segment = Under(game);
