@@ -224,26 +224,27 @@ public class Commands
 		if (segment == null)
 			return "map: -";
 		MapTree tree = scene.segmentsGenerator.GetComponent<SegmentsGenerator>().mapTree;
-		var names = new List<string> { Name(segment) + Pickups(segment) };
+		List<GameObject> pickups = Shown().Where(o => o.tag == "Magnet" || o.tag == "Shield" || o.tag == "SpeedBoost").ToList();
+		var names = new List<string> { Name(segment) + Pickups(segment, pickups) };
 		for (List<MapTreeNode> next = tree.getChildSegmentNodes(segment); next.Count > 0 && names.Count < 5; next = tree.getChildSegmentNodes(segment))
 		{
 			if (next.Count > 1)
 			{
 				GameObject left = next[0].getData().getGameObject(), right = next[1].getData().getGameObject();
-				names.Add("(left " + Name(left) + Pickups(left) + ", right " + Name(right) + Pickups(right) + ")");
+				names.Add("(left " + Name(left) + Pickups(left, pickups) + ", right " + Name(right) + Pickups(right, pickups) + ")");
 				break;
 			}
 			segment = next[0].getData().getGameObject();
-			names.Add(Name(segment) + Pickups(segment));
+			names.Add(Name(segment) + Pickups(segment, pickups));
 		}
 		return "map: " + string.Join(" > ", names) + ", coins " + Shown().Count(o => o.tag.StartsWith("Moonshine"));
 	}
 
-	// The pickups lying on a segment (40 long, 9 wide) by kind, each with its lane: " (magnet left)".
-	static string Pickups(GameObject segment)
+	// Those of the pickups lying on a segment (40 long, 9 wide) by kind, each with its lane: " (magnet left)".
+	static string Pickups(GameObject segment, List<GameObject> all)
 	{
 		var pickups = new List<string>();
-		foreach (GameObject pickup in Shown().Where(o => o.tag == "Magnet" || o.tag == "Shield" || o.tag == "SpeedBoost"))
+		foreach (GameObject pickup in all)
 		{
 			Vector3 offset = pickup.transform.position - segment.transform.position;
 			float side = Vector3.Dot(offset, segment.transform.right);
