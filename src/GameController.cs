@@ -910,13 +910,17 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 		}
 		
 		if(Input.GetKeyDown(KeyCode.Escape)) {
-            // Read in every state: each case is Back's answer on that screen (none in the cinematic
-            // and the countdowns), and the default goes back to the screen before.
+            // Read in every state: each case is Back's answer on that screen (none in the cinematic,
+            // the countdowns, and the objectives, ad and remove-ads screens that end a run), and the
+            // default goes back to the screen before.
             switch(sceneState)
             {
 			case (int)GameStateDouble.Estado_Cinematica:
 			case (int)GameStateDouble.Estado_Countdown_After_Pause:
 			case (int)GameStateDouble.Estado_Continue_With_Extra_Life:
+			case (int)GameStateDouble.Estado_Descansar:
+			case (int)GameStateDouble.Estado_Show_Add_From_Main_Menu:
+			case (int)GameStateDouble.Estado_Back_To_Main_Menu:
 				break;
 			case (int)GameStateDouble.Estado_MainScreen:
 				Application.Quit();

@@ -92,8 +92,12 @@ public class SocialTests
 		Assert.Contains("[ad] interstitial closed", ad);
 		Assert.Contains("screens: EndGameMenu", ad);
 		Assert.Contains("RemoveAdsMenu", EndRun(game));
+		// Back does nothing on the offer: no ad again, and No still hides it.
+		string back = game.Run("key escape");
+		Assert.Contains("RemoveAdsMenu", back);
+		Assert.DoesNotContain("[ad]", back);
 		string no = game.Run("click No");
-		Assert.Contains("screens: EndGameMenu", no);
+		Assert.Contains("screens: EndGameMenu\n", no.Replace("\r", ""));
 		Assert.DoesNotContain("OpenURL", no);
 
 		data.setEndGameCounter(9);
