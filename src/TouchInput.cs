@@ -17,6 +17,8 @@ public class TouchInput : MonoBehaviour {
 
 
 	Vector2 startPos;
+	// Set by a swipe until the next Began, so the rest of that drag fires nothing more.
+	bool swiped;
 
 	/// <summary>
 	/// Counts quick throws in a burst: up to three, then a longer cooldown.
@@ -69,14 +71,16 @@ public class TouchInput : MonoBehaviour {
 						// startPos carries over between frames, so Moved and Ended are measured
 						// from the last Began.
 						startPos = touch.position;
+						swiped = false;
 						break;
 						
 					case TouchPhase.Moved:
 						swipeVector = (touch.position - startPos);
 						// A move beyond 35 pixels counts as a swipe; an end under 15 pixels counts
 						// as a tap. Between 15 and 35 the release does nothing.
-						if( swipeVector.magnitude > 35){
+						if( swipeVector.magnitude > 35 && !swiped){
 							swipedControl = true;
+							swiped = true;
 						}
 						break;
 					case TouchPhase.Ended:
@@ -142,7 +146,6 @@ public class TouchInput : MonoBehaviour {
 							
 						}
 					}
-					// Keeps a held swipe from firing again next frame unless it moves farther.
 					swipedControl = false;
 				}
 
@@ -197,6 +200,8 @@ public class TouchInput : MonoBehaviour {
 				throwState = ThrowState.WAITING;
 				throwTimer = 0;
 			} 
+			// Taps in the cooldown are dropped, not kept for when it ends.
+			simpleTap = false;
 			break;
 		}
 	}

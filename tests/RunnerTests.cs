@@ -107,7 +107,7 @@ public class RunnerTests
 	}
 
 	[Fact]
-	public void ATapThrowsAJarThatBurstsOnWhatItHits()
+	public void ATapThrowsAJarThatBurstsOnWhatItHitsAndADragJumpsOnce()
 	{
 		Commands game = Play();
 		Obstacle(game, "Block", 40);
@@ -117,6 +117,17 @@ public class RunnerTests
 		Assert.Contains(Engine.SceneObjects, o => o.name == "JarExplosion(Clone)");
 		// The throw's clip ends into the running one queued after it.
 		Assert.Contains("Father (idle)", game.Run("wait 0.5"));
+
+		// A finger that goes on moving up after its swipe, for longer than a jump lasts, jumps once.
+		Input.SetTouches(new Touch { position = new Vector2(400, 240), phase = TouchPhase.Began });
+		Engine.Step();
+		for (int i = 0; i < 60; i++)
+		{
+			Input.SetTouches(new Touch { position = new Vector2(400, 280 + i), phase = TouchPhase.Moved });
+			Engine.Step();
+		}
+		Input.SetTouches();
+		Assert.Contains("Father (idle)", game.Run("show"));
 	}
 
 	[Fact]
