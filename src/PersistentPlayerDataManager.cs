@@ -305,6 +305,7 @@ public class PersistentPlayerDataManager : MonoBehaviour {
 
 	public void setIsTutorial(bool b){
 		this.parametersDictionary[ParameterType.IsTutorial]=b;
+		SaveData();
 	}
 	
 	public bool getIsTutorial(){
@@ -385,8 +386,13 @@ public class PersistentPlayerDataManager : MonoBehaviour {
 		if(File.Exists(Application.persistentDataPath+"/playerInfo.dat")){
 			BinaryFormatter bf = new BinaryFormatter();
 			FileStream file=File.Open(Application.persistentDataPath+"/playerInfo.dat",FileMode.Open);
-			parametersDictionary=(Dictionary<ParameterType,object>)bf.Deserialize(file);
-			file.Close();
+			try{
+				// Saved values go over the defaults, so keys that an earlier save lacks keep theirs.
+				foreach(KeyValuePair<ParameterType,object> saved in (Dictionary<ParameterType,object>)bf.Deserialize(file))
+					parametersDictionary[saved.Key]=saved.Value;
+			}finally{
+				file.Close();
+			}
 		}
 	}
 

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -38,6 +40,11 @@ public class StartTests
 		string screen = game.Run("show");
 		Assert.StartsWith("screens: MainMenu\nbuttons: Play, Objectives, Stats, Upgrades, MoreCoins, Options\n", screen.Replace("\r", ""));
 		Assert.EndsWith("world: Granny (main screen), music MainMenuMusic at 0.25, sounds at 0.5", screen);
+
+		// A save of an earlier version, without the later keys: those keep their defaults.
+		using (FileStream file = File.Create(Path.Combine(folder, "playerInfo.dat")))
+			new BinaryFormatter().Serialize(file, new Dictionary<ParameterType, object> { { ParameterType.DefaultCharacter, 0 } });
+		Assert.EndsWith("world: Father (main screen), music MainMenuMusic at 0.25, sounds at 0.5", NewGame(folder).Run("show"));
 	}
 
 	[Fact]
