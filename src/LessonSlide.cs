@@ -81,7 +81,7 @@ class LessonSlide : Lesson
 				swipeDownPanel.SetActive(true);
 			}
 		}
-		else if(lessonTime >= 9.0f && lessonTime < 9.5f)
+		else if(lessonTime >= 8.0f && lessonTime < 9.5f)
 		{
 			if(swipeDownPanel.activeInHierarchy)
 			{
