@@ -18,7 +18,9 @@ public class onClickAchievedObjectiveButton : MonoBehaviour
 	
 	public void addListener( GameEventReceiver listener )
 	{
-		listeners.Add( listener );
+		// The panel adds itself each time it opens; once is enough.
+		if( !listeners.Contains( listener ) )
+			listeners.Add( listener );
 	}
 	
 	//end class
