@@ -69,7 +69,6 @@ public class OptionsMenuController : MonoBehaviour {
 		
 		public void SetTutorial(bool isTutorial){
 			persistentPlayerDataManager.setIsTutorial(isTutorial);
-			persistentPlayerDataManager.SaveData();
 			// Redraws the ON and OFF markers from the new flag.
 			OnEnable();
 		}
