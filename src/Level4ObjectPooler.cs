@@ -97,176 +97,176 @@ public class Level4ObjectPooler : MonoBehaviour
 		{
 			// The cast is needed because the non-generic Object.Instantiate returns Object; the
 			// prefab at index 0 must be a GameObject for it to succeed.
-			GameObject gameObject = (GameObject)Object.Instantiate(pooledObject[0]);
+			GameObject obj = (GameObject)Instantiate(pooledObject[0]);
 			// Deactivating right away is what marks the copy as idle, since GetPooledObject only
 			// hands out objects whose activeInHierarchy is false.
-			gameObject.SetActive(value: false);
-			pooledObjects_0.Add(gameObject);
+			obj.SetActive(false);
+			pooledObjects_0.Add(obj);
 		}
 		// Same pattern for pool 1; only the list field and the prefab index change, and the two
 		// must stay matched or a pool would hold copies of the wrong segment.
 		pooledObjects_1 = new List<GameObject>();
-		for (int j = 0; j < pooledAmount; j++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject2 = (GameObject)Object.Instantiate(pooledObject[1]);
-			gameObject2.SetActive(value: false);
-			pooledObjects_1.Add(gameObject2);
+			GameObject obj = (GameObject)Instantiate(pooledObject[1]);
+			obj.SetActive(false);
+			pooledObjects_1.Add(obj);
 		}
 		pooledObjects_2 = new List<GameObject>();
-		for (int k = 0; k < pooledAmount; k++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject3 = (GameObject)Object.Instantiate(pooledObject[2]);
-			gameObject3.SetActive(value: false);
-			pooledObjects_2.Add(gameObject3);
+			GameObject obj = (GameObject)Instantiate(pooledObject[2]);
+			obj.SetActive(false);
+			pooledObjects_2.Add(obj);
 		}
 		pooledObjects_3 = new List<GameObject>();
-		for (int l = 0; l < pooledAmount; l++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject4 = (GameObject)Object.Instantiate(pooledObject[3]);
-			gameObject4.SetActive(value: false);
-			pooledObjects_3.Add(gameObject4);
+			GameObject obj = (GameObject)Instantiate(pooledObject[3]);
+			obj.SetActive(false);
+			pooledObjects_3.Add(obj);
 		}
 		pooledObjects_4 = new List<GameObject>();
-		for (int m = 0; m < pooledAmount; m++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject5 = (GameObject)Object.Instantiate(pooledObject[4]);
-			gameObject5.SetActive(value: false);
-			pooledObjects_4.Add(gameObject5);
+			GameObject obj = (GameObject)Instantiate(pooledObject[4]);
+			obj.SetActive(false);
+			pooledObjects_4.Add(obj);
 		}
 		pooledObjects_5 = new List<GameObject>();
-		for (int n = 0; n < pooledAmount; n++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject6 = (GameObject)Object.Instantiate(pooledObject[5]);
-			gameObject6.SetActive(value: false);
-			pooledObjects_5.Add(gameObject6);
+			GameObject obj = (GameObject)Instantiate(pooledObject[5]);
+			obj.SetActive(false);
+			pooledObjects_5.Add(obj);
 		}
 		pooledObjects_6 = new List<GameObject>();
-		for (int num = 0; num < pooledAmount; num++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject7 = (GameObject)Object.Instantiate(pooledObject[6]);
-			gameObject7.SetActive(value: false);
-			pooledObjects_6.Add(gameObject7);
+			GameObject obj = (GameObject)Instantiate(pooledObject[6]);
+			obj.SetActive(false);
+			pooledObjects_6.Add(obj);
 		}
 		pooledObjects_7 = new List<GameObject>();
-		for (int num2 = 0; num2 < pooledAmount; num2++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject8 = (GameObject)Object.Instantiate(pooledObject[7]);
-			gameObject8.SetActive(value: false);
-			pooledObjects_7.Add(gameObject8);
+			GameObject obj = (GameObject)Instantiate(pooledObject[7]);
+			obj.SetActive(false);
+			pooledObjects_7.Add(obj);
 		}
 		pooledObjects_8 = new List<GameObject>();
-		for (int num3 = 0; num3 < pooledAmount; num3++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject9 = (GameObject)Object.Instantiate(pooledObject[8]);
-			gameObject9.SetActive(value: false);
-			pooledObjects_8.Add(gameObject9);
+			GameObject obj = (GameObject)Instantiate(pooledObject[8]);
+			obj.SetActive(false);
+			pooledObjects_8.Add(obj);
 		}
 		pooledObjects_9 = new List<GameObject>();
-		for (int num4 = 0; num4 < pooledAmount; num4++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject10 = (GameObject)Object.Instantiate(pooledObject[9]);
-			gameObject10.SetActive(value: false);
-			pooledObjects_9.Add(gameObject10);
+			GameObject obj = (GameObject)Instantiate(pooledObject[9]);
+			obj.SetActive(false);
+			pooledObjects_9.Add(obj);
 		}
 		pooledObjects_10 = new List<GameObject>();
-		for (int num5 = 0; num5 < pooledAmount; num5++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject11 = (GameObject)Object.Instantiate(pooledObject[10]);
-			gameObject11.SetActive(value: false);
-			pooledObjects_10.Add(gameObject11);
+			GameObject obj = (GameObject)Instantiate(pooledObject[10]);
+			obj.SetActive(false);
+			pooledObjects_10.Add(obj);
 		}
 		pooledObjects_11 = new List<GameObject>();
-		for (int num6 = 0; num6 < pooledAmount; num6++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject12 = (GameObject)Object.Instantiate(pooledObject[11]);
-			gameObject12.SetActive(value: false);
-			pooledObjects_11.Add(gameObject12);
+			GameObject obj = (GameObject)Instantiate(pooledObject[11]);
+			obj.SetActive(false);
+			pooledObjects_11.Add(obj);
 		}
 		pooledObjects_12 = new List<GameObject>();
-		for (int num7 = 0; num7 < pooledAmount; num7++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject13 = (GameObject)Object.Instantiate(pooledObject[12]);
-			gameObject13.SetActive(value: false);
-			pooledObjects_12.Add(gameObject13);
+			GameObject obj = (GameObject)Instantiate(pooledObject[12]);
+			obj.SetActive(false);
+			pooledObjects_12.Add(obj);
 		}
 		pooledObjects_13 = new List<GameObject>();
-		for (int num8 = 0; num8 < pooledAmount; num8++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject14 = (GameObject)Object.Instantiate(pooledObject[13]);
-			gameObject14.SetActive(value: false);
-			pooledObjects_13.Add(gameObject14);
+			GameObject obj = (GameObject)Instantiate(pooledObject[13]);
+			obj.SetActive(false);
+			pooledObjects_13.Add(obj);
 		}
 		pooledObjects_14 = new List<GameObject>();
-		for (int num9 = 0; num9 < pooledAmount; num9++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject15 = (GameObject)Object.Instantiate(pooledObject[14]);
-			gameObject15.SetActive(value: false);
-			pooledObjects_14.Add(gameObject15);
+			GameObject obj = (GameObject)Instantiate(pooledObject[14]);
+			obj.SetActive(false);
+			pooledObjects_14.Add(obj);
 		}
 		pooledObjects_15 = new List<GameObject>();
-		for (int num10 = 0; num10 < pooledAmount; num10++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject16 = (GameObject)Object.Instantiate(pooledObject[15]);
-			gameObject16.SetActive(value: false);
-			pooledObjects_15.Add(gameObject16);
+			GameObject obj = (GameObject)Instantiate(pooledObject[15]);
+			obj.SetActive(false);
+			pooledObjects_15.Add(obj);
 		}
 		pooledObjects_16 = new List<GameObject>();
-		for (int num11 = 0; num11 < pooledAmount; num11++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject17 = (GameObject)Object.Instantiate(pooledObject[16]);
-			gameObject17.SetActive(value: false);
-			pooledObjects_16.Add(gameObject17);
+			GameObject obj = (GameObject)Instantiate(pooledObject[16]);
+			obj.SetActive(false);
+			pooledObjects_16.Add(obj);
 		}
 		pooledObjects_17 = new List<GameObject>();
-		for (int num12 = 0; num12 < pooledAmount; num12++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject18 = (GameObject)Object.Instantiate(pooledObject[17]);
-			gameObject18.SetActive(value: false);
-			pooledObjects_17.Add(gameObject18);
+			GameObject obj = (GameObject)Instantiate(pooledObject[17]);
+			obj.SetActive(false);
+			pooledObjects_17.Add(obj);
 		}
 		pooledObjects_18 = new List<GameObject>();
-		for (int num13 = 0; num13 < pooledAmount; num13++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject19 = (GameObject)Object.Instantiate(pooledObject[18]);
-			gameObject19.SetActive(value: false);
-			pooledObjects_18.Add(gameObject19);
+			GameObject obj = (GameObject)Instantiate(pooledObject[18]);
+			obj.SetActive(false);
+			pooledObjects_18.Add(obj);
 		}
 		pooledObjects_19 = new List<GameObject>();
-		for (int num14 = 0; num14 < pooledAmount; num14++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject20 = (GameObject)Object.Instantiate(pooledObject[19]);
-			gameObject20.SetActive(value: false);
-			pooledObjects_19.Add(gameObject20);
+			GameObject obj = (GameObject)Instantiate(pooledObject[19]);
+			obj.SetActive(false);
+			pooledObjects_19.Add(obj);
 		}
 		pooledObjects_20 = new List<GameObject>();
-		for (int num15 = 0; num15 < pooledAmount; num15++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject21 = (GameObject)Object.Instantiate(pooledObject[20]);
-			gameObject21.SetActive(value: false);
-			pooledObjects_20.Add(gameObject21);
+			GameObject obj = (GameObject)Instantiate(pooledObject[20]);
+			obj.SetActive(false);
+			pooledObjects_20.Add(obj);
 		}
 		pooledObjects_21 = new List<GameObject>();
-		for (int num16 = 0; num16 < pooledAmount; num16++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject22 = (GameObject)Object.Instantiate(pooledObject[21]);
-			gameObject22.SetActive(value: false);
-			pooledObjects_21.Add(gameObject22);
+			GameObject obj = (GameObject)Instantiate(pooledObject[21]);
+			obj.SetActive(false);
+			pooledObjects_21.Add(obj);
 		}
 		pooledObjects_22 = new List<GameObject>();
-		for (int num17 = 0; num17 < pooledAmount; num17++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject23 = (GameObject)Object.Instantiate(pooledObject[22]);
-			gameObject23.SetActive(value: false);
-			pooledObjects_22.Add(gameObject23);
+			GameObject obj = (GameObject)Instantiate(pooledObject[22]);
+			obj.SetActive(false);
+			pooledObjects_22.Add(obj);
 		}
 		// Last pool, index 23; adding a segment needs a new list field, a block here and a branch
 		// in GetPooledObject, all with the same index.
 		pooledObjects_23 = new List<GameObject>();
-		for (int num18 = 0; num18 < pooledAmount; num18++)
+		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject24 = (GameObject)Object.Instantiate(pooledObject[23]);
-			gameObject24.SetActive(value: false);
-			pooledObjects_23.Add(gameObject24);
+			GameObject obj = (GameObject)Instantiate(pooledObject[23]);
+			obj.SetActive(false);
+			pooledObjects_23.Add(obj);
 		}
 	}
 
@@ -311,384 +311,384 @@ public class Level4ObjectPooler : MonoBehaviour
 			{
 				// Unlike the copies made in Start, this one is not deactivated, so it keeps the
 				// active state of the prefab it was cloned from.
-				GameObject gameObject = (GameObject)Object.Instantiate(pooledObject[0]);
+				GameObject obj = (GameObject)Instantiate(pooledObject[0]);
 				// Adding it to the list lets later calls reuse it once it has been deactivated
 				// again.
-				pooledObjects_0.Add(gameObject);
-				return gameObject;
+				pooledObjects_0.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 1)
 		{
 			// Branches for indices 1 through 23 repeat the search and growth steps of index 0,
 			// each against its own list and prefab entry.
-			for (int j = 0; j < pooledObjects_1.Count; j++)
+			for (int i = 0; i < pooledObjects_1.Count; i++)
 			{
-				if (!pooledObjects_1[j].activeInHierarchy)
+				if (!pooledObjects_1[i].activeInHierarchy)
 				{
-					return pooledObjects_1[j];
+					return pooledObjects_1[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject2 = (GameObject)Object.Instantiate(pooledObject[1]);
-				pooledObjects_1.Add(gameObject2);
-				return gameObject2;
+				GameObject obj = (GameObject)Instantiate(pooledObject[1]);
+				pooledObjects_1.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 2)
 		{
-			for (int k = 0; k < pooledObjects_2.Count; k++)
+			for (int i = 0; i < pooledObjects_2.Count; i++)
 			{
-				if (!pooledObjects_2[k].activeInHierarchy)
+				if (!pooledObjects_2[i].activeInHierarchy)
 				{
-					return pooledObjects_2[k];
+					return pooledObjects_2[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject3 = (GameObject)Object.Instantiate(pooledObject[2]);
-				pooledObjects_2.Add(gameObject3);
-				return gameObject3;
+				GameObject obj = (GameObject)Instantiate(pooledObject[2]);
+				pooledObjects_2.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 3)
 		{
-			for (int l = 0; l < pooledObjects_3.Count; l++)
+			for (int i = 0; i < pooledObjects_3.Count; i++)
 			{
-				if (!pooledObjects_3[l].activeInHierarchy)
+				if (!pooledObjects_3[i].activeInHierarchy)
 				{
-					return pooledObjects_3[l];
+					return pooledObjects_3[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject4 = (GameObject)Object.Instantiate(pooledObject[3]);
-				pooledObjects_3.Add(gameObject4);
-				return gameObject4;
+				GameObject obj = (GameObject)Instantiate(pooledObject[3]);
+				pooledObjects_3.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 4)
 		{
-			for (int m = 0; m < pooledObjects_4.Count; m++)
+			for (int i = 0; i < pooledObjects_4.Count; i++)
 			{
-				if (!pooledObjects_4[m].activeInHierarchy)
+				if (!pooledObjects_4[i].activeInHierarchy)
 				{
-					return pooledObjects_4[m];
+					return pooledObjects_4[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject5 = (GameObject)Object.Instantiate(pooledObject[4]);
-				pooledObjects_4.Add(gameObject5);
-				return gameObject5;
+				GameObject obj = (GameObject)Instantiate(pooledObject[4]);
+				pooledObjects_4.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 5)
 		{
-			for (int n = 0; n < pooledObjects_5.Count; n++)
+			for (int i = 0; i < pooledObjects_5.Count; i++)
 			{
-				if (!pooledObjects_5[n].activeInHierarchy)
+				if (!pooledObjects_5[i].activeInHierarchy)
 				{
-					return pooledObjects_5[n];
+					return pooledObjects_5[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject6 = (GameObject)Object.Instantiate(pooledObject[5]);
-				pooledObjects_5.Add(gameObject6);
-				return gameObject6;
+				GameObject obj = (GameObject)Instantiate(pooledObject[5]);
+				pooledObjects_5.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 6)
 		{
-			for (int num = 0; num < pooledObjects_6.Count; num++)
+			for (int i = 0; i < pooledObjects_6.Count; i++)
 			{
-				if (!pooledObjects_6[num].activeInHierarchy)
+				if (!pooledObjects_6[i].activeInHierarchy)
 				{
-					return pooledObjects_6[num];
+					return pooledObjects_6[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject7 = (GameObject)Object.Instantiate(pooledObject[6]);
-				pooledObjects_6.Add(gameObject7);
-				return gameObject7;
+				GameObject obj = (GameObject)Instantiate(pooledObject[6]);
+				pooledObjects_6.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 7)
 		{
-			for (int num2 = 0; num2 < pooledObjects_7.Count; num2++)
+			for (int i = 0; i < pooledObjects_7.Count; i++)
 			{
-				if (!pooledObjects_7[num2].activeInHierarchy)
+				if (!pooledObjects_7[i].activeInHierarchy)
 				{
-					return pooledObjects_7[num2];
+					return pooledObjects_7[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject8 = (GameObject)Object.Instantiate(pooledObject[7]);
-				pooledObjects_7.Add(gameObject8);
-				return gameObject8;
+				GameObject obj = (GameObject)Instantiate(pooledObject[7]);
+				pooledObjects_7.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 8)
 		{
-			for (int num3 = 0; num3 < pooledObjects_8.Count; num3++)
+			for (int i = 0; i < pooledObjects_8.Count; i++)
 			{
-				if (!pooledObjects_8[num3].activeInHierarchy)
+				if (!pooledObjects_8[i].activeInHierarchy)
 				{
-					return pooledObjects_8[num3];
+					return pooledObjects_8[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject9 = (GameObject)Object.Instantiate(pooledObject[8]);
-				pooledObjects_8.Add(gameObject9);
-				return gameObject9;
+				GameObject obj = (GameObject)Instantiate(pooledObject[8]);
+				pooledObjects_8.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 9)
 		{
-			for (int num4 = 0; num4 < pooledObjects_9.Count; num4++)
+			for (int i = 0; i < pooledObjects_9.Count; i++)
 			{
-				if (!pooledObjects_9[num4].activeInHierarchy)
+				if (!pooledObjects_9[i].activeInHierarchy)
 				{
-					return pooledObjects_9[num4];
+					return pooledObjects_9[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject10 = (GameObject)Object.Instantiate(pooledObject[9]);
-				pooledObjects_9.Add(gameObject10);
-				return gameObject10;
+				GameObject obj = (GameObject)Instantiate(pooledObject[9]);
+				pooledObjects_9.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 10)
 		{
-			for (int num5 = 0; num5 < pooledObjects_10.Count; num5++)
+			for (int i = 0; i < pooledObjects_10.Count; i++)
 			{
-				if (!pooledObjects_10[num5].activeInHierarchy)
+				if (!pooledObjects_10[i].activeInHierarchy)
 				{
-					return pooledObjects_10[num5];
+					return pooledObjects_10[i];
 				}
 			}
 			// With willGrow false, a pool whose copies are all active skips this block, leaves its
 			// branch and reaches the final return null.
 			if (willGrow)
 			{
-				GameObject gameObject11 = (GameObject)Object.Instantiate(pooledObject[10]);
-				pooledObjects_10.Add(gameObject11);
-				return gameObject11;
+				GameObject obj = (GameObject)Instantiate(pooledObject[10]);
+				pooledObjects_10.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 11)
 		{
-			for (int num6 = 0; num6 < pooledObjects_11.Count; num6++)
+			for (int i = 0; i < pooledObjects_11.Count; i++)
 			{
-				if (!pooledObjects_11[num6].activeInHierarchy)
+				if (!pooledObjects_11[i].activeInHierarchy)
 				{
-					return pooledObjects_11[num6];
+					return pooledObjects_11[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject12 = (GameObject)Object.Instantiate(pooledObject[11]);
-				pooledObjects_11.Add(gameObject12);
-				return gameObject12;
+				GameObject obj = (GameObject)Instantiate(pooledObject[11]);
+				pooledObjects_11.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 12)
 		{
-			for (int num7 = 0; num7 < pooledObjects_12.Count; num7++)
+			for (int i = 0; i < pooledObjects_12.Count; i++)
 			{
-				if (!pooledObjects_12[num7].activeInHierarchy)
+				if (!pooledObjects_12[i].activeInHierarchy)
 				{
-					return pooledObjects_12[num7];
+					return pooledObjects_12[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject13 = (GameObject)Object.Instantiate(pooledObject[12]);
-				pooledObjects_12.Add(gameObject13);
-				return gameObject13;
+				GameObject obj = (GameObject)Instantiate(pooledObject[12]);
+				pooledObjects_12.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 13)
 		{
-			for (int num8 = 0; num8 < pooledObjects_13.Count; num8++)
+			for (int i = 0; i < pooledObjects_13.Count; i++)
 			{
-				if (!pooledObjects_13[num8].activeInHierarchy)
+				if (!pooledObjects_13[i].activeInHierarchy)
 				{
-					return pooledObjects_13[num8];
+					return pooledObjects_13[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject14 = (GameObject)Object.Instantiate(pooledObject[13]);
-				pooledObjects_13.Add(gameObject14);
-				return gameObject14;
+				GameObject obj = (GameObject)Instantiate(pooledObject[13]);
+				pooledObjects_13.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 14)
 		{
-			for (int num9 = 0; num9 < pooledObjects_14.Count; num9++)
+			for (int i = 0; i < pooledObjects_14.Count; i++)
 			{
-				if (!pooledObjects_14[num9].activeInHierarchy)
+				if (!pooledObjects_14[i].activeInHierarchy)
 				{
-					return pooledObjects_14[num9];
+					return pooledObjects_14[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject15 = (GameObject)Object.Instantiate(pooledObject[14]);
-				pooledObjects_14.Add(gameObject15);
-				return gameObject15;
+				GameObject obj = (GameObject)Instantiate(pooledObject[14]);
+				pooledObjects_14.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 15)
 		{
-			for (int num10 = 0; num10 < pooledObjects_15.Count; num10++)
+			for (int i = 0; i < pooledObjects_15.Count; i++)
 			{
-				if (!pooledObjects_15[num10].activeInHierarchy)
+				if (!pooledObjects_15[i].activeInHierarchy)
 				{
-					return pooledObjects_15[num10];
+					return pooledObjects_15[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject16 = (GameObject)Object.Instantiate(pooledObject[15]);
-				pooledObjects_15.Add(gameObject16);
-				return gameObject16;
+				GameObject obj = (GameObject)Instantiate(pooledObject[15]);
+				pooledObjects_15.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 16)
 		{
-			for (int num11 = 0; num11 < pooledObjects_16.Count; num11++)
+			for (int i = 0; i < pooledObjects_16.Count; i++)
 			{
-				if (!pooledObjects_16[num11].activeInHierarchy)
+				if (!pooledObjects_16[i].activeInHierarchy)
 				{
-					return pooledObjects_16[num11];
+					return pooledObjects_16[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject17 = (GameObject)Object.Instantiate(pooledObject[16]);
-				pooledObjects_16.Add(gameObject17);
-				return gameObject17;
+				GameObject obj = (GameObject)Instantiate(pooledObject[16]);
+				pooledObjects_16.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 17)
 		{
-			for (int num12 = 0; num12 < pooledObjects_17.Count; num12++)
+			for (int i = 0; i < pooledObjects_17.Count; i++)
 			{
-				if (!pooledObjects_17[num12].activeInHierarchy)
+				if (!pooledObjects_17[i].activeInHierarchy)
 				{
-					return pooledObjects_17[num12];
+					return pooledObjects_17[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject18 = (GameObject)Object.Instantiate(pooledObject[17]);
-				pooledObjects_17.Add(gameObject18);
-				return gameObject18;
+				GameObject obj = (GameObject)Instantiate(pooledObject[17]);
+				pooledObjects_17.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 18)
 		{
-			for (int num13 = 0; num13 < pooledObjects_18.Count; num13++)
+			for (int i = 0; i < pooledObjects_18.Count; i++)
 			{
-				if (!pooledObjects_18[num13].activeInHierarchy)
+				if (!pooledObjects_18[i].activeInHierarchy)
 				{
-					return pooledObjects_18[num13];
+					return pooledObjects_18[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject19 = (GameObject)Object.Instantiate(pooledObject[18]);
-				pooledObjects_18.Add(gameObject19);
-				return gameObject19;
+				GameObject obj = (GameObject)Instantiate(pooledObject[18]);
+				pooledObjects_18.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 19)
 		{
-			for (int num14 = 0; num14 < pooledObjects_19.Count; num14++)
+			for (int i = 0; i < pooledObjects_19.Count; i++)
 			{
-				if (!pooledObjects_19[num14].activeInHierarchy)
+				if (!pooledObjects_19[i].activeInHierarchy)
 				{
-					return pooledObjects_19[num14];
+					return pooledObjects_19[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject20 = (GameObject)Object.Instantiate(pooledObject[19]);
-				pooledObjects_19.Add(gameObject20);
-				return gameObject20;
+				GameObject obj = (GameObject)Instantiate(pooledObject[19]);
+				pooledObjects_19.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 20)
 		{
-			for (int num15 = 0; num15 < pooledObjects_20.Count; num15++)
+			for (int i = 0; i < pooledObjects_20.Count; i++)
 			{
-				if (!pooledObjects_20[num15].activeInHierarchy)
+				if (!pooledObjects_20[i].activeInHierarchy)
 				{
-					return pooledObjects_20[num15];
+					return pooledObjects_20[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject21 = (GameObject)Object.Instantiate(pooledObject[20]);
-				pooledObjects_20.Add(gameObject21);
-				return gameObject21;
+				GameObject obj = (GameObject)Instantiate(pooledObject[20]);
+				pooledObjects_20.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 21)
 		{
-			for (int num16 = 0; num16 < pooledObjects_21.Count; num16++)
+			for (int i = 0; i < pooledObjects_21.Count; i++)
 			{
-				if (!pooledObjects_21[num16].activeInHierarchy)
+				if (!pooledObjects_21[i].activeInHierarchy)
 				{
-					return pooledObjects_21[num16];
+					return pooledObjects_21[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject22 = (GameObject)Object.Instantiate(pooledObject[21]);
-				pooledObjects_21.Add(gameObject22);
-				return gameObject22;
+				GameObject obj = (GameObject)Instantiate(pooledObject[21]);
+				pooledObjects_21.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 22)
 		{
-			for (int num17 = 0; num17 < pooledObjects_22.Count; num17++)
+			for (int i = 0; i < pooledObjects_22.Count; i++)
 			{
-				if (!pooledObjects_22[num17].activeInHierarchy)
+				if (!pooledObjects_22[i].activeInHierarchy)
 				{
-					return pooledObjects_22[num17];
+					return pooledObjects_22[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject23 = (GameObject)Object.Instantiate(pooledObject[22]);
-				pooledObjects_22.Add(gameObject23);
-				return gameObject23;
+				GameObject obj = (GameObject)Instantiate(pooledObject[22]);
+				pooledObjects_22.Add(obj);
+				return obj;
 			}
 		}
 		else if (segmentIndex == 23)
 		{
 			// Highest valid index; any larger or negative segmentIndex skips every branch.
-			for (int num18 = 0; num18 < pooledObjects_23.Count; num18++)
+			for (int i = 0; i < pooledObjects_23.Count; i++)
 			{
-				if (!pooledObjects_23[num18].activeInHierarchy)
+				if (!pooledObjects_23[i].activeInHierarchy)
 				{
-					return pooledObjects_23[num18];
+					return pooledObjects_23[i];
 				}
 			}
 			if (willGrow)
 			{
-				GameObject gameObject24 = (GameObject)Object.Instantiate(pooledObject[23]);
-				pooledObjects_23.Add(gameObject24);
-				return gameObject24;
+				GameObject obj = (GameObject)Instantiate(pooledObject[23]);
+				pooledObjects_23.Add(obj);
+				return obj;
 			}
 		}
 		// Reached for an unknown index or when a pool is exhausted and willGrow is false; the null

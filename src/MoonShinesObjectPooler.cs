@@ -22,9 +22,9 @@ public class MoonShinesObjectPooler : MonoBehaviour
 		pooledObjects = new List<GameObject>();
 		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(pooledObject);
-			gameObject.SetActive(value: false);
-			pooledObjects.Add(gameObject);
+			GameObject obj = (GameObject)Instantiate(pooledObject);
+			obj.SetActive(false);
+			pooledObjects.Add(obj);
 		}
 	}
 
@@ -41,9 +41,9 @@ public class MoonShinesObjectPooler : MonoBehaviour
 		// active state.
 		if (willGrow)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(pooledObject);
-			pooledObjects.Add(gameObject);
-			return gameObject;
+			GameObject obj = (GameObject)Instantiate(pooledObject);
+			pooledObjects.Add(obj);
+			return obj;
 		}
 		return null;
 	}

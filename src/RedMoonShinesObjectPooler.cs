@@ -21,9 +21,9 @@ public class RedMoonShinesObjectPooler : MonoBehaviour
 		pooledObjects = new List<GameObject>();
 		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(pooledObject);
-			gameObject.SetActive(value: false);
-			pooledObjects.Add(gameObject);
+			GameObject obj = (GameObject)Instantiate(pooledObject);
+			obj.SetActive(false);
+			pooledObjects.Add(obj);
 		}
 	}
 
@@ -42,9 +42,9 @@ public class RedMoonShinesObjectPooler : MonoBehaviour
 		}
 		if (willGrow)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(pooledObject);
-			pooledObjects.Add(gameObject);
-			return gameObject;
+			GameObject obj = (GameObject)Instantiate(pooledObject);
+			pooledObjects.Add(obj);
+			return obj;
 		}
 		return null;
 	}
