@@ -260,7 +260,7 @@ public class Level1ObjectPooler : MonoBehaviour {
     /// This always returns the first copy of pool 0, whether or not that copy is in use. It throws
     /// if that pool is empty, for example when pooledAmount is 0.
     /// </summary>
-    public GameObject TuPutaMadre()
+    public GameObject GetFirstPooledObject()
     {
         return pooledObjects_0[0];
     }

@@ -267,7 +267,7 @@ public class Level2ObjectPooler : MonoBehaviour {
 	/// Returns the first copy of kind 0 whatever its active state, without the free check. Throws
 	/// if that list is empty, as happens when pooledAmount is 0 or less.
 	/// </summary>
-	public GameObject TuPutaMadre(){
+	public GameObject GetFirstPooledObject(){
 		return pooledObjects_0 [0];
 	}
 

@@ -235,7 +235,7 @@ public class Level3ObjectPooler : MonoBehaviour
     /// which happens when pooledAmount is 0 or less. Called before Start has run, the list may not
     /// exist yet.
     /// </summary>
-    public GameObject TuPutaMadre()
+    public GameObject GetFirstPooledObject()
     {
         return pooledObjects_0[0];
     }

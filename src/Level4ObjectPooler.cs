@@ -77,7 +77,7 @@ public class Level4ObjectPooler : MonoBehaviour
 	/// <summary>
 	/// Number of copies each of the 24 pools starts with, so Start creates 24 × pooledAmount
 	/// objects in total (24 with the default of 1). Zero or a negative value leaves every pool
-	/// empty, which makes TuPutaMadre throw and makes GetPooledObject rely entirely on growth.
+	/// empty, which makes GetFirstPooledObject throw and makes GetPooledObject rely entirely on growth.
 	/// </summary>
 	public int pooledAmount = 1;
 
@@ -275,7 +275,7 @@ public class Level4ObjectPooler : MonoBehaviour
 	/// index 0 directly, so it throws ArgumentOutOfRangeException when the pool is empty and relies
 	/// on Start having filled the list.
 	/// </summary>
-	public GameObject TuPutaMadre()
+	public GameObject GetFirstPooledObject()
 	{
 		return pooledObjects_0[0];
 	}
