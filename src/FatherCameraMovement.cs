@@ -40,19 +40,19 @@ public class FatherCameraMovement : MonoBehaviour
 	{
 		// Only these scene states get the chase camera; any other state uses the fixed offset
 		// below.
-		if (gameController.sceneState == 2 ||
-		    gameController.sceneState == 3 ||
-			gameController.sceneState == 4 || 
-			gameController.sceneState == 10 ||
-		    gameController.sceneState == 13 ||
-		    gameController.sceneState == 14 ||
-		    gameController.sceneState == 15 ||
-		    gameController.sceneState == 16 ||
-		    gameController.sceneState == 17 || 
-		    gameController.sceneState == 20 ||
-		    gameController.sceneState == 21 ||
-		    gameController.sceneState == 22 ||
-		    gameController.sceneState == 23)
+		if (gameController.sceneState == (int)GameStateDouble.Estado_Corriendo ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_FinCorrida ||
+			gameController.sceneState == (int)GameStateDouble.Estado_Pause || 
+			gameController.sceneState == (int)GameStateDouble.Estado_Corriendo_After_Pause ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Menu_Sure_Restart ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Menu_Sure_Menu ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Comprar_Upgrades ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Countdown_After_Pause ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_More_Coins_From_Gameover || 
+		    gameController.sceneState == (int)GameStateDouble.Estado_Descansar ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Continue_With_Extra_Life ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Show_Add_From_Main_Menu ||
+		    gameController.sceneState == (int)GameStateDouble.Estado_Back_To_Main_Menu)
 		{
             // Assumes the detector always returns a segment; a null here would throw on .name.
             GameObject segmentGameObject = segmentDetectorScript.ReturnCloserSegmentGameObject();

@@ -346,7 +346,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 		case (int)GameStateDouble.Estado_Cinematica:	
 			backSceneState = sceneState;
-			sceneState = 1;
+			sceneState = (int)GameStateDouble.Estado_Cinematica;
 			// The map is rebuilt only after a restart confirmation or after game over. Coming from
 			// the main menu, the default scene already exists.
 			if(backSceneState == (int)GameStateDouble.Estado_Menu_Sure_Restart || backSceneState == (int)GameStateDouble.Estado_FinCorrida)
@@ -412,7 +412,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 		case (int)GameStateDouble.Estado_Corriendo:		
 			backSceneState = sceneState;
-			sceneState = 2;			
+			sceneState = (int)GameStateDouble.Estado_Corriendo;			
 			
 			// The main camera is zeroed relative to its parent so it follows the runner rather
 			// than keeping the menu pose.
@@ -519,7 +519,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 		case (int)GameStateDouble.Estado_FinCorrida:		
 			backSceneState = sceneState;
-			sceneState = 3;
+			sceneState = (int)GameStateDouble.Estado_FinCorrida;
 			
 			//Set menu to hide
 			HideAllMenus();
@@ -576,7 +576,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			if(playerController.IsInvoking("Kill") || sceneState == (int)GameStateDouble.Estado_Continue_With_Extra_Life)
 				break;
 			backSceneState = sceneState;
-			sceneState = 4;
+			sceneState = (int)GameStateDouble.Estado_Pause;
 			
 			//Set menu to hide
 			HideAllMenus();			
@@ -611,7 +611,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 
 		case (int)GameStateDouble.Estado_Objetivos:										
 			backSceneState = sceneState;
-			sceneState = 5;
+			sceneState = (int)GameStateDouble.Estado_Objetivos;
 			
 			//Set menu to hide
 			HideAllMenus();
@@ -620,7 +620,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 		case (int)GameStateDouble.Estado_Estadisticas:			
 			backSceneState = sceneState;
-			sceneState = 6;
+			sceneState = (int)GameStateDouble.Estado_Estadisticas;
 			
 			//Set menu to hide
 			HideAllMenus();			
@@ -635,7 +635,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			else
 				backSceneState = sceneState;
 			
-			sceneState = 7;
+			sceneState = (int)GameStateDouble.Estado_Upgrades;
 			
 			//Set menu to hide
 			HideAllMenus();			
@@ -644,7 +644,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			
 		case (int)GameStateDouble.Estado_MasCoins:				
 			backSceneState = sceneState;
-			sceneState = 8;
+			sceneState = (int)GameStateDouble.Estado_MasCoins;
 			
 			//Set menu to hide
 			HideAllMenus();			
@@ -656,7 +656,7 @@ public class GameController : MonoBehaviour, GameEventReceiver {
 			// The previous state is assigned twice here. The second assignment has no further
 			// effect.
 			backSceneState = sceneState;
-			sceneState = 9;
+			sceneState = (int)GameStateDouble.Estado_Opciones;
 			
 			//Set menu to hide
 			HideAllMenus();			

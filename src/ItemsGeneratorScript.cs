@@ -138,8 +138,8 @@ public class ItemsGeneratorScript : MonoBehaviour, SegmentGeneratedListener {
 
 			//chequeo por si acaso al inicio no esten en cero los valores.
 
-			if (this.gameController.sceneState == 2 || 
-			    this.gameController.sceneState == 10) {
+			if (this.gameController.sceneState == (int)GameStateDouble.Estado_Corriendo || 
+			    this.gameController.sceneState == (int)GameStateDouble.Estado_Corriendo_After_Pause) {
 				// At distance 0 the thresholds are reset, so each new run starts again at 35 and
 				// the special distance.
 				if (distance == 0) {

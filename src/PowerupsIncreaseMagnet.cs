@@ -85,7 +85,7 @@ public class PowerupsIncreaseMagnet : MonoBehaviour
 				{
 					// Not enough cash: scene state 18 opens the purchase screen; nothing is
 					// deducted.
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 				break;
 			// From 20 to 25 costs 400, matching the price text UpdatePage shows at tier 20.
@@ -100,7 +100,7 @@ public class PowerupsIncreaseMagnet : MonoBehaviour
 				}
 				else
 				{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 				break;
 			// From 25 to 30 costs 800.
@@ -115,7 +115,7 @@ public class PowerupsIncreaseMagnet : MonoBehaviour
 				}
 				else
 				{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 				break;
 			// From 30 to 35 costs 2000.
@@ -130,7 +130,7 @@ public class PowerupsIncreaseMagnet : MonoBehaviour
 				}
 				else
 				{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 				break;
 			// Last upgrade: from 35 to 40 costs 4000, after which the price button is hidden.
@@ -145,7 +145,7 @@ public class PowerupsIncreaseMagnet : MonoBehaviour
 				}
 				else
 				{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 				break;
 		}
@@ -153,7 +153,7 @@ public class PowerupsIncreaseMagnet : MonoBehaviour
 		// Runs after every click, including failed or no-op purchases.
 		if(objectivesManager.IsUpgradeObjectiveAchieved())
 		{
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 	}
 	

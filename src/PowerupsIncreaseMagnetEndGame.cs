@@ -74,7 +74,7 @@ public class PowerupsIncreaseMagnetEndGame : MonoBehaviour {
 					UpdatePage();
 				}else{
 					// Not enough cash switches the game to scene state 19 instead of charging.
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 20:
@@ -85,7 +85,7 @@ public class PowerupsIncreaseMagnetEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 25:
@@ -96,7 +96,7 @@ public class PowerupsIncreaseMagnetEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 30:
@@ -107,7 +107,7 @@ public class PowerupsIncreaseMagnetEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 35:
@@ -118,7 +118,7 @@ public class PowerupsIncreaseMagnetEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 		}
@@ -127,7 +127,7 @@ public class PowerupsIncreaseMagnetEndGame : MonoBehaviour {
 		// Runs after every click, whether or not a purchase happened, so state 20 can replace the
 		// state 19 set just above.
 		if(objectivesManager.IsUpgradeObjectiveAchieved()){
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 		
 		

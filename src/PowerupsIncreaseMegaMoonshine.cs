@@ -73,7 +73,7 @@ public class PowerupsIncreaseMegaMoonshine : MonoBehaviour {
 				}else{
 					// This variant goes to scene state 18 when cash is short, unlike the end-game
 					// variants, which use 19.
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 50:
@@ -84,7 +84,7 @@ public class PowerupsIncreaseMegaMoonshine : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 75:
@@ -95,7 +95,7 @@ public class PowerupsIncreaseMegaMoonshine : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 100:
@@ -106,7 +106,7 @@ public class PowerupsIncreaseMegaMoonshine : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 150:
@@ -117,7 +117,7 @@ public class PowerupsIncreaseMegaMoonshine : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 		}
@@ -125,7 +125,7 @@ public class PowerupsIncreaseMegaMoonshine : MonoBehaviour {
 		// Checked after every click, purchase or not, so state 20 can override the state 18 set
 		// just above.
 		if(objectivesManager.IsUpgradeObjectiveAchieved()){
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 		
 	}

@@ -73,7 +73,7 @@ public class PowerupsIncreaseMegaMoonshineEndGame : MonoBehaviour {
 					UpdatePage();
 				}else{
 					// Insufficient cash opens scene state 19 without charging anything.
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 50:
@@ -84,7 +84,7 @@ public class PowerupsIncreaseMegaMoonshineEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 75:
@@ -95,7 +95,7 @@ public class PowerupsIncreaseMegaMoonshineEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 100:
@@ -106,7 +106,7 @@ public class PowerupsIncreaseMegaMoonshineEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 150:
@@ -117,7 +117,7 @@ public class PowerupsIncreaseMegaMoonshineEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 		}
@@ -126,7 +126,7 @@ public class PowerupsIncreaseMegaMoonshineEndGame : MonoBehaviour {
 		// Evaluated after every click, even a failed or maxed one, so state 20 can override state
 		// 19 set above.
 		if(objectivesManager.IsUpgradeObjectiveAchieved()){
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 		
 		

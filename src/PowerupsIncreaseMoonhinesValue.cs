@@ -71,7 +71,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					UpdatePage();
 				}else{
 					// Short on cash leads to scene state 18 with no charge.
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 1:
@@ -82,7 +82,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 2:
@@ -93,7 +93,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 3:
@@ -104,7 +104,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 			case 4:
@@ -115,7 +115,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			break;
 		}
@@ -124,7 +124,7 @@ public class PowerupsIncreaseMoonhinesValue : MonoBehaviour {
 		// Checked after every click, purchase or not, so state 20 can override the state 18 set
 		// above.
 		if(objectivesManager.IsUpgradeObjectiveAchieved()){
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 		
 		

@@ -71,7 +71,7 @@ public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 1:
@@ -82,7 +82,7 @@ public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 2:
@@ -93,7 +93,7 @@ public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 3:
@@ -104,7 +104,7 @@ public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 			case 4:
@@ -115,7 +115,7 @@ public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
 					labelScriptMoonShineCash.UpdateMoonshineCash();
 					UpdatePage();
 				}else{
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			break;
 		}
@@ -124,7 +124,7 @@ public class PowerupsIncreaseMoonhinesValueEndGame : MonoBehaviour {
 		// Evaluated after every click, even a failed one, so state 20 can override the state 19
 		// set above.
 		if(objectivesManager.IsUpgradeObjectiveAchieved()){
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 		
 		

@@ -81,7 +81,7 @@ public class PowerupsIncreaseShield : MonoBehaviour
                 {
                     // Short funds open the main-menu currency screen, state 18. The end-of-run
                     // screen uses state 19 instead.
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -98,7 +98,7 @@ public class PowerupsIncreaseShield : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -115,7 +115,7 @@ public class PowerupsIncreaseShield : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -132,7 +132,7 @@ public class PowerupsIncreaseShield : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -149,7 +149,7 @@ public class PowerupsIncreaseShield : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
         }
@@ -158,7 +158,7 @@ public class PowerupsIncreaseShield : MonoBehaviour
         // state 20 when the upgrade objective is reported done.
         if (objectivesManager.IsUpgradeObjectiveAchieved())
         {
-            gameController.SetSceneState(20);
+            gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
         }
 
     }

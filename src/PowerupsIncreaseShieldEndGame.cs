@@ -74,7 +74,7 @@ public class PowerupsIncreaseShieldEndGame : MonoBehaviour {
                     {
                         // State 19 is the end-of-run currency screen. Keep it distinct from the 18
                         // used by the main-menu version.
-                        gameController.SetSceneState(19);
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                     }
                     break;
 
@@ -90,7 +90,7 @@ public class PowerupsIncreaseShieldEndGame : MonoBehaviour {
                     }
                     else
                     {
-                        gameController.SetSceneState(19);
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                     }
                     break;
 
@@ -106,7 +106,7 @@ public class PowerupsIncreaseShieldEndGame : MonoBehaviour {
                     }
                     else
                     {
-                        gameController.SetSceneState(19);
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                     }
                     break;
 
@@ -122,7 +122,7 @@ public class PowerupsIncreaseShieldEndGame : MonoBehaviour {
                     }
                     else
                     {
-                        gameController.SetSceneState(19);
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                     }
                     break;
 
@@ -138,7 +138,7 @@ public class PowerupsIncreaseShieldEndGame : MonoBehaviour {
                     }
                     else
                     {
-                        gameController.SetSceneState(19);
+                        gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                     }
                     break;
         }
@@ -147,7 +147,7 @@ public class PowerupsIncreaseShieldEndGame : MonoBehaviour {
         // upgrade objective is reported achieved.
         if (objectivesManager.IsUpgradeObjectiveAchieved())
         {
-            gameController.SetSceneState(20);
+            gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
         }
     }
 

@@ -73,7 +73,7 @@ public class PowerupsIncreaseSpeedBoost : MonoBehaviour
                 else
                 {
                     // Insufficient cash opens the main-menu currency screen, state 18.
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -88,7 +88,7 @@ public class PowerupsIncreaseSpeedBoost : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -103,7 +103,7 @@ public class PowerupsIncreaseSpeedBoost : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -118,7 +118,7 @@ public class PowerupsIncreaseSpeedBoost : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
 
@@ -133,7 +133,7 @@ public class PowerupsIncreaseSpeedBoost : MonoBehaviour
                 }
                 else
                 {
-                    gameController.SetSceneState(18);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
                 }
                 break;
         }
@@ -142,7 +142,7 @@ public class PowerupsIncreaseSpeedBoost : MonoBehaviour
         // upgrade objective is achieved.
         if (objectivesManager.IsUpgradeObjectiveAchieved())
         {
-            gameController.SetSceneState(20);
+            gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
         }
     }
 

@@ -72,7 +72,7 @@ public class PowerupsIncreaseSpeedBoostEndGame : MonoBehaviour {
                 else
                 {
                     // State 19 is the end-of-run currency screen.
-                    gameController.SetSceneState(19);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                 }
                 break;
 
@@ -87,7 +87,7 @@ public class PowerupsIncreaseSpeedBoostEndGame : MonoBehaviour {
                 }
                 else
                 {
-                    gameController.SetSceneState(19);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                 }
                 break;
 
@@ -102,7 +102,7 @@ public class PowerupsIncreaseSpeedBoostEndGame : MonoBehaviour {
                 }
                 else
                 {
-                    gameController.SetSceneState(19);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                 }
                 break;
 
@@ -117,7 +117,7 @@ public class PowerupsIncreaseSpeedBoostEndGame : MonoBehaviour {
                 }
                 else
                 {
-                    gameController.SetSceneState(19);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                 }
                 break;
 
@@ -132,7 +132,7 @@ public class PowerupsIncreaseSpeedBoostEndGame : MonoBehaviour {
                 }
                 else
                 {
-                    gameController.SetSceneState(19);
+                    gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
                 }
                 break;
         }
@@ -141,7 +141,7 @@ public class PowerupsIncreaseSpeedBoostEndGame : MonoBehaviour {
         // achieved.
         if (objectivesManager.IsUpgradeObjectiveAchieved())
         {
-            gameController.SetSceneState(20);
+            gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
         }
 
     }

@@ -56,7 +56,7 @@ public class TouchInput : MonoBehaviour {
 		bool swipedControl = false;
 
 		// Input only counts in scene states 2 and 10, and never during cinematics.
-		if(gameController.sceneState == 2 || gameController.sceneState == 10)
+		if(gameController.sceneState == (int)GameStateDouble.Estado_Corriendo || gameController.sceneState == (int)GameStateDouble.Estado_Corriendo_After_Pause)
 		{
 			if(!playerController.isCinematicTime)
 			{

@@ -90,7 +90,7 @@ public class UpgradeCharacter2 : MonoBehaviour
 				else
 				{
 					// Not enough cash: scene state 18 opens the purchase screen from this menu.
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			}
 		}
@@ -98,7 +98,7 @@ public class UpgradeCharacter2 : MonoBehaviour
 		// Runs after every click, including failed purchases.
 		if(objectivesManager.IsUpgradeObjectiveAchieved())
 		{
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 	}
 	

@@ -91,7 +91,7 @@ public class UpgradeCharacter3 : MonoBehaviour
 				else
 				{
 					// Not enough cash: scene state 18 opens the purchase screen from this menu.
-					gameController.SetSceneState(18);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
 				}
 			}
 		}
@@ -99,7 +99,7 @@ public class UpgradeCharacter3 : MonoBehaviour
 		// Runs after every click, including failed purchases.
 		if(objectivesManager.IsUpgradeObjectiveAchieved())
 		{
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 	}
 	

@@ -91,7 +91,7 @@ public class UpgradeCharacter3EndGameMenu : MonoBehaviour
 				{
 					// Not enough cash: scene state 19 is the end-game purchase screen, unlike 18
 					// in the main shop.
-					gameController.SetSceneState(19);
+					gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
 				}
 			}
 		}
@@ -99,7 +99,7 @@ public class UpgradeCharacter3EndGameMenu : MonoBehaviour
 		// Checked after every click, whether or not anything was bought.
 		if(objectivesManager.IsUpgradeObjectiveAchieved())
 		{
-			gameController.SetSceneState(20);
+			gameController.SetSceneState((int)GameStateDouble.Estado_Descansar);
 		}
 	}
 	

@@ -48,7 +48,7 @@ public class UtilitiesSprint1000EndGame : MonoBehaviour {
         else
         {
             // State 19 is the end-of-run currency screen.
-            gameController.SetSceneState(19);
+            gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Gameover);
         }
 
     }

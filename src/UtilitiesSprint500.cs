@@ -47,7 +47,7 @@ public class UtilitiesSprint500 : MonoBehaviour
         else
         {
             // Short funds open the main-menu currency screen, state 18.
-            gameController.SetSceneState(18);
+            gameController.SetSceneState((int)GameStateDouble.Estado_Not_Enough_Coins_From_Menu);
         }
 
     }
