@@ -227,8 +227,8 @@ public class ItemsGeneratorScript : MonoBehaviour, SegmentGeneratedListener {
 		randomPathIndex = Random.Range(0, childCount);
 		Transform randomPathTransform = pathsTransform.GetChild(randomPathIndex);
 
-		int childIndex = randomPathTransform.childCount;
-		int randomChildIndex = Random.Range(0, childIndex);
+		int placeholdersCount = randomPathTransform.childCount;
+		int randomChildIndex = Random.Range(0, placeholdersCount);
 		// Casting a float in [0, 2.99] truncates to 0, 1 or 2, so specialObjects needs at least
 		// three entries.
 		int specialObjectSelector = (int)Random.Range(0.0f, 2.99f);
